@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using Android.App;
+using Android.Content.Res;
+using Android.Graphics;
+using Android.OS;
+
+namespace DinkyMouse
+{	
+	public class LevelListAdapter : BaseAdapter<Level> {
+		
+		protected Activity context;
+		protected IList<Level> levels = new List<Level> ();
+		public LevelListAdapter (Activity context, IList<Level> levels)
+		{
+			this.context = context;
+			this.levels = levels;
+		}
+
+		public override Level this [int position] {  // indexer
+			get { return levels [position]; }
+		} 
+
+		public override long GetItemId (int position) 
+		{
+			return position;
+		}
+
+		public override int Count {
+			get { return levels.Count; }
+		}
+
+		public override View GetView(int position, View convertView, ViewGroup parent) { 
+			Level item = levels [position];			
+			var view = (	convertView ?? context.LayoutInflater.Inflate(
+			Resource.Layout.listitem_level, parent, false)) as RelativeLayout;
+			TextView levelName = view.FindViewById<TextView> (Resource.Id.levelName);
+			TextView userRecord = view.FindViewById<TextView> (Resource.Id.userRecord);
+			TextView worldRecord = view.FindViewById<TextView> (Resource.Id.worldRecord);
+			levelName.SetText (item.Name, TextView.BufferType.Normal);
+			userRecord.SetText (Clock.GetTime(item.UserRecord), TextView.BufferType.Normal);
+			worldRecord.SetText (Clock.GetTime(item.WorldRecord ), TextView.BufferType.Normal);
+			ImageView LockedImage = view.FindViewById<ImageView> (Resource.Id.levelLockImage);
+
+			if (item.Enabled && item.UserRecord >0) {
+				LockedImage.SetImageResource (Resource.Drawable.lockgreen);
+
+			}else if (item.Enabled) {
+				LockedImage.SetImageResource (Resource.Drawable.lock_yellow);
+			} else {
+				LockedImage.SetImageResource (Resource.Drawable.direction_left);
+			}
+			return view; 
+		}
+	}
+		
+}

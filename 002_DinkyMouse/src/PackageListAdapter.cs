@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using Android.App;
+using Android.Content.Res;
+using Android.Graphics;
+
+namespace DinkyMouse
+{	
+	public class PackageListAdapter  : BaseAdapter<Package> 
+	{	
+		protected Activity context;
+		protected IList<Package> packages = new List<Package> ();
+		public PackageListAdapter (Activity context, IList<Package> packages)
+		{
+			this.context = context;
+			this.packages = packages;
+		}
+
+		public override Package this [int position] {  // indexer
+			get { return packages [position]; }  
+		} 
+
+		public override long GetItemId (int position) 
+		{
+			return position;
+		}
+
+		public override int Count {
+			get { return packages.Count; }
+		 
+		}
+
+		public override View GetView(int position, View convertView, ViewGroup parent) { 
+			Package item = packages [position];
+			var view = (	convertView ?? context.LayoutInflater.Inflate(
+			Resource.Layout.listitem_package, parent, false)) as RelativeLayout;
+			TextView packageName = view.FindViewById<TextView> (Resource.Id.packageName);
+			TextView LevelCount = view.FindViewById<TextView> (Resource.Id.LevelCount);
+			TextView CompleteCount = view.FindViewById<TextView> (Resource.Id.CompleteCount);
+			packageName.SetText (item.Name, TextView.BufferType.Normal);
+			LevelCount.SetText (item.Levels.Count.ToString(), TextView.BufferType.Normal);
+			CompleteCount.SetText (item.Levels.FindAll(delegate(Level l){
+				return l.Done;
+			}).Count.ToString(), TextView.BufferType.Normal);
+			ImageView LockImage = view.FindViewById<ImageView> (Resource.Id.packageLockImage);
+
+
+			if (item.Enabled) {
+				LockImage.SetImageResource (Resource.Drawable.lockgreen);
+		
+			} else {
+				LockImage.SetImageResource (Resource.Drawable.direction_left);
+			
+			}
+			return view; 
+		}
+	}
+	
+}
