@@ -23,6 +23,9 @@ namespace DinkyMouse
 
 		public Dialog dialog { get; set; }
 
+		static EventHandler<UserSuggestionEventArgs> auditUserResponded;
+		static EventHandler auditAppStoreNotFound;
+
 		//PRIVATE FUNCTIONS
 		private void clearReferences ()
 		{
@@ -112,8 +115,8 @@ namespace DinkyMouse
 
 			base.OnDestroy ();
 
-			GC.Collect (0);
-			GC.Collect (GC.MaxGeneration);
+			System.GC.Collect (0);
+			System.GC.Collect (System.GC.MaxGeneration);
 
 			if (app.Ads) {
 				MobFoxHelper.MobFoxDestroy ();
@@ -207,7 +210,8 @@ namespace DinkyMouse
 				Resources.GetString (Resource.String.feedback_can_not_be_empty),
 				Resources.GetString (Resource.String.submit));
 
-			AndroidInterceptAudit.Instance.UserResponded += (sender, e) => {
+			AndroidInterceptAudit.Instance.UserResponded -= auditUserResponded;
+			auditUserResponded = (sender, e) => {
 				Intent emailIntent = new Intent (Intent.ActionSend);
 				emailIntent.PutExtra (Intent.ExtraEmail, new string[] { "support@mail.example" });
 				emailIntent.PutExtra (Intent.ExtraSubject, "DinkyMouse#Ticket#" + app.UserId + "#" + e.UserId);
@@ -215,10 +219,13 @@ namespace DinkyMouse
 				emailIntent.SetType ("message/rfc822");
 				StartActivity (Intent.CreateChooser (emailIntent, Resources.GetString (Resource.String.choose_email_client)));
 			};
+			AndroidInterceptAudit.Instance.UserResponded += auditUserResponded;
 
-			AndroidPlaystoreAudit.Instance.AppStoreNotFound += (sender, e) => {
+			AndroidPlaystoreAudit.Instance.AppStoreNotFound -= auditAppStoreNotFound;
+			auditAppStoreNotFound = (sender, e) => {
 				Android.Widget.Toast.MakeText (this, "Cannot find appstore", Android.Widget.ToastLength.Long).Show ();
 			};
+			AndroidPlaystoreAudit.Instance.AppStoreNotFound += auditAppStoreNotFound;
 
 			AndroidPlaystoreAudit.Instance.OnReviewAppPlaystore = this;
 

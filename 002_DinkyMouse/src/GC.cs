@@ -15,6 +15,10 @@ namespace DinkyMouse
 {
     public static class GC {
 
+        public const int ZERO = 0;
+        public const int SHORT_DISTANCE = 1;
+        public const int GAME_AREA_COL_ROW_MIN = 1;
+
         public const int viewMainMenu = 0;
         public const int viewPackages = 1;
         public const int viewLevels = 2;
@@ -33,6 +37,7 @@ namespace DinkyMouse
         public const int actionTempTrace = 8;
         public const int actionChangeDirection = 9;
         public const int actionChangeInProgress = 10;
+        public const int ACTION_BUTTON_JOYSTICK = 11;
 
         public const int objectNone = 0;
         public const int objectWall = 1;

@@ -131,7 +131,7 @@ namespace DinkyMouse
 				padLayout = new RelativeLayout(this);
 				View padView = LayoutInflater.Inflate(Resource.Layout.Pad, null);
 				padLayout.AddView(padView);
-				ImageView ivPad = padView.FindViewById<ImageView>(Resource.Id.imBtnPad);
+				ImageView ivPad = padView.FindViewById<ImageView>(Resource.Id.PadButton);
 				ivPad.SetAlpha(75);
 				ivPad.Touch += (object sender, View.TouchEventArgs e) => {
 					this.TouchPadButton(sender, e);
@@ -140,7 +140,7 @@ namespace DinkyMouse
 				shotLayout = new RelativeLayout(this);
 				View shotView = LayoutInflater.Inflate(Resource.Layout.Shot, null);
 				shotLayout.AddView(shotView);
-				ImageView ivShot = shotView.FindViewById<ImageView>(Resource.Id.imBtnShot);
+				ImageView ivShot = shotView.FindViewById<ImageView>(Resource.Id.ShotButton);
 				ivShot.SetAlpha(75);
 
 				ivShot.Touch += (object sender, View.TouchEventArgs e) => {
@@ -154,12 +154,12 @@ namespace DinkyMouse
 				alpha.Duration = 0;
 				alpha.FillAfter = true;
 				panelLayout.StartAnimation(alpha);
-				View panelView = LayoutInflater.Inflate(Resource.Layout.BoardGame, null);
+				View panelView = LayoutInflater.Inflate(Resource.Layout.Panel, null);
 				panelLayout.AddView(panelView);
-				app.gameView.TxtCheeseCounter = (TextView)panelView.FindViewById(Resource.Id.txtCheeseCount);
-				app.gameView.TxtShotCounter = (TextView)panelView.FindViewById(Resource.Id.txtShotCount);
-				app.gameView.TxtKeyCounter = (TextView)panelView.FindViewById(Resource.Id.txtKeyCount);
-				app.gameView.TxtClock = (TextView)panelView.FindViewById(Resource.Id.txtClock);
+				app.gameView.TxtCheeseCounter = (TextView)panelView.FindViewById(Resource.Id.CheeseCount);
+				app.gameView.TxtShotCounter = (TextView)panelView.FindViewById(Resource.Id.ShotCount);
+				app.gameView.TxtKeyCounter = (TextView)panelView.FindViewById(Resource.Id.KeyCount);
+				app.gameView.TxtClock = (TextView)panelView.FindViewById(Resource.Id.Clock);
 
 				this.mainLayout = new RelativeLayout(this);
 				RelativeLayout.LayoutParams mainLayoutParams = new RelativeLayout.LayoutParams (ViewGroup.LayoutParams.FillParent, ViewGroup.LayoutParams.FillParent);
@@ -168,14 +168,14 @@ namespace DinkyMouse
 				pauseLayout = new RelativeLayout(this);
 				RelativeLayout.LayoutParams pauseLayoutParams = new RelativeLayout.LayoutParams (ViewGroup.LayoutParams.FillParent, ViewGroup.LayoutParams.FillParent);
 				pauseLayout.LayoutParameters = pauseLayoutParams;
-				View inflatedView = LayoutInflater.Inflate(Resource.Layout.Pause, null);
+				View inflatedView = LayoutInflater.Inflate(Resource.Layout.LevelPause, null);
 				pauseLayout.AddView(inflatedView);
 
 				loaderLayout = new RelativeLayout(this);
 				RelativeLayout.LayoutParams loaderLayoutParams = new RelativeLayout.LayoutParams (ViewGroup.LayoutParams.FillParent, ViewGroup.LayoutParams.FillParent);
 				loaderLayout.LayoutParameters = loaderLayoutParams;
-				View inflatedParticleView = LayoutInflater.Inflate(Resource.Layout.GameLoader, null);
-				Layout.CreateAnimateView (inflatedParticleView, Resource.Id.imBtnGameLoading);
+				View inflatedParticleView = LayoutInflater.Inflate(Resource.Layout.PleaseWaitGame, null);
+				Layout.CreateAnimateView (inflatedParticleView, Resource.Id.GameLoader);
 				loaderLayout.AddView(inflatedParticleView);
 
 				mainLayout.AddView(this.pauseLayout);
@@ -188,7 +188,7 @@ namespace DinkyMouse
 
 				SetContentView(mainLayout);
 
-				exitButton = FindViewById<Button>(Resource.Id.btnExit);
+				exitButton = FindViewById<Button>(Resource.Id.ExitButton);
 				if (exitButton != null)
 				{
 					exitButton.Click += (object sender, System.EventArgs e) => 
@@ -202,7 +202,7 @@ namespace DinkyMouse
 					};
 				}
 
-				resumeButton = FindViewById<Button>(Resource.Id.btnResume);
+				resumeButton = FindViewById<Button>(Resource.Id.ResumeButton);
 				if (resumeButton != null)
 				{
 					resumeButton.Click += (object sender, System.EventArgs e) => 
@@ -212,7 +212,7 @@ namespace DinkyMouse
 					};
 				}
 
-				restartButton = FindViewById<Button>(Resource.Id.btnRestart);
+				restartButton = FindViewById<Button>(Resource.Id.RestartButton);
 				if (restartButton != null)
 				{
 					restartButton.Click += (object sender, System.EventArgs e) => 
@@ -226,7 +226,7 @@ namespace DinkyMouse
 					};
 				}
 
-				ImageView ivTool = panelView.FindViewById<ImageView>(Resource.Id.imgBtnTool);
+				ImageView ivTool = panelView.FindViewById<ImageView>(Resource.Id.HelpImg);
 				ivTool.Touch += (object sender, View.TouchEventArgs e) => 
 				{
 					if (e.Event.Action == MotionEventActions.Down)
@@ -481,7 +481,7 @@ namespace DinkyMouse
 				adsLayoutParams.AddRule (LayoutRules.AlignParentTop);
 				adsLayout.LayoutParameters = adsLayoutParams;
 
-				View adsView = LayoutInflater.Inflate(Resource.Layout.AdsInGame, null);
+				View adsView = LayoutInflater.Inflate(Resource.Layout.Ads, null);
 				adsView.LayoutParameters = adsLayoutParams;
 				this.adsLayout.AddView(adsView);
 

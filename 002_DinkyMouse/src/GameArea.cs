@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 
 using Android.Views;
-using Android.Os;
+using Android.OS;
 using Android.App;
 using Android.Runtime;
 using Android.Media;    
@@ -183,92 +183,92 @@ namespace DinkyMouse
 					
 						gameObjectID++;
 
-						if (type == GC.GAME_OBJECT_TYPE_WALL)
+						if (type == GC.objectWall)
 						{
-							Walls.Add(new GameObject(GC.GAME_OBJECT_TYPE_WALL, col, row, false, gameLevel.objects [i].TextureType, gameObjectID));
+							Walls.Add(new GameObject(GC.objectWall, col, row, false, gameLevel.objects [i].TextureType, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_BOX)
+						else if (type == GC.objectBox)
 						{
-							Boxes.Add(new GameObject(GC.GAME_OBJECT_TYPE_BOX, col, row, true, gameObjectID));
+							Boxes.Add(new GameObject(GC.objectBox, col, row, true, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_BOX_TARGET)
+						else if (type == GC.objectBoxTarget)
 						{
-							BoxTargets.Add(new GameObject(GC.GAME_OBJECT_TYPE_BOX, col, row, true, gameObjectID));
+							BoxTargets.Add(new GameObject(GC.objectBox, col, row, true, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_BOX_SLIDE)
+						else if (type == GC.objectBoxSlide)
 						{
-							BoxSlides.Add(new GameObject(GC.GAME_OBJECT_TYPE_BOX_SLIDE, col, row, true, gameObjectID));
+							BoxSlides.Add(new GameObject(GC.objectBoxSlide, col, row, true, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_BOMB)
+						else if (type == GC.objectBomb)
 						{
-							Bombs.Add(new GameObject(GC.GAME_OBJECT_TYPE_BOMB, col, row, true, gameObjectID));
+							Bombs.Add(new GameObject(GC.objectBomb, col, row, true, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_GUN)
+						else if (type == GC.objectGun)
 						{
-							Guns.Add(new GameObject(GC.GAME_OBJECT_TYPE_GUN, col, row, true, gameObjectID));
+							Guns.Add(new GameObject(GC.objectGun, col, row, true, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_CHEESE)
+						else if (type == GC.objectCheese)
 						{
-							Cheeses.Add(new GameObject(GC.GAME_OBJECT_TYPE_CHEESE, col, row, true, gameObjectID));
+							Cheeses.Add(new GameObject(GC.objectCheese, col, row, true, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_TELEPORT)
+						else if (type == GC.objectTeleport)
 						{
-							Teleports.Add(new GameObject(GC.GAME_OBJECT_TYPE_TELEPORT, col, row, true, gameLevel.objects [i].TeleportCol, gameLevel.objects [i].TeleportRow, gameObjectID));
+							Teleports.Add(new GameObject(GC.objectTeleport, col, row, true, gameLevel.objects [i].TeleportCol, gameLevel.objects [i].TeleportRow, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_DOOR)
+						else if (type == GC.objectDoor)
 						{
-							Doors.Add(new GameObject(GC.GAME_OBJECT_TYPE_DOOR, col, row, true, gameObjectID));
+							Doors.Add(new GameObject(GC.objectDoor, col, row, true, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_KEY)
+						else if (type == GC.objectKey)
 						{
-							Keys.Add(new GameObject(GC.GAME_OBJECT_TYPE_KEY, col, row, true, gameObjectID));
+							Keys.Add(new GameObject(GC.objectKey, col, row, true, gameObjectID));
 						}
-						else if (type == GC.GAME_OBJECT_TYPE_CANNON) 
+						else if (type == GC.objectCannon) 
 						{
-							Cannons.Add(new GameObject(GC.GAME_OBJECT_TYPE_CANNON, col, row, true,
+							Cannons.Add(new GameObject(GC.objectCannon, col, row, true,
 							                           gameLevel.objects[i].Direction, gameLevel.objects[i].ShotDelay,
 							                           gameLevel.objects[i].SeriesDelay,
 							                           0, 0, null, 0, 0, 0, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_CANNON_ROT) 
+						else if (type == GC.objectCannonWithShots) 
 						{
-							CannonsWithShots.Add(new GameObject(GC.GAME_OBJECT_TYPE_CANNON_ROT, col, row, true,
+							CannonsWithShots.Add(new GameObject(GC.objectCannonWithShots, col, row, true,
 							                           gameLevel.objects[i].Direction, gameLevel.objects[i].ShotDelay,
 							                           gameLevel.objects[i].SeriesDelay,
 							                           gameLevel.objects[i].Rotate, gameLevel.objects[i].RotateDelay,
 							                           gameLevel.objects[i].RotateRoad, gameLevel.objects[i].RotateRestart,
 							                           x, y, gameObjectID));
 						} 
-						else if (type == GC.GAME_OBJECT_TYPE_ENEMY_BIRD)
+						else if (type == GC.objectEnemyVertical)
 						{
-							Enemies.Add(new Enemy(view.enemyBird , this, col, row, GC.GAME_OBJECT_TYPE_ENEMY_BIRD, null, gameLevel.objects[i].Algorithm, gameObjectID));
+							Enemies.Add(new Enemy(view.enemyBird , this, col, row, GC.objectEnemyVertical, null, gameLevel.objects[i].Algorithm, gameObjectID));
 						}
-						else if (type == GC.GAME_OBJECT_TYPE_ENEMY_FROG_1)
+						else if (type == GC.objectEnemyHorizontal)
 						{
-							Enemies.Add(new Enemy(view.enemyBird , this, col, row, GC.GAME_OBJECT_TYPE_ENEMY_FROG_1, null, gameLevel.objects[i].Algorithm, gameObjectID));
+							Enemies.Add(new Enemy(view.enemyBird , this, col, row, GC.objectEnemyHorizontal, null, gameLevel.objects[i].Algorithm, gameObjectID));
 						}
-						else if (type == GC.GAME_OBJECT_TYPE_ENEMY_CAT)
+						else if (type == GC.objectEnemyCircle)
 						{
-							Enemies.Add(new Enemy(view.enemyCat , this, col, row, GC.GAME_OBJECT_TYPE_ENEMY_CAT, null, gameLevel.objects[i].Algorithm, gameObjectID));
-						}
-						
-						else if (type == GC.GAME_OBJECT_TYPE_ENEMY_FROG_2)
-						{
-							Enemies.Add(new Enemy(view.enemyBird , this, col, row, GC.GAME_OBJECT_TYPE_ENEMY_FROG_2, null, gameLevel.objects[i].Algorithm, gameObjectID));
-						}
-						else if (type == GC.GAME_OBJECT_TYPE_MAGNET)
-						{
-							Magnets.Add(new GameObject(GC.GAME_OBJECT_TYPE_MAGNET, col, row, false, gameLevel.objects[i].Direction, GC.animDelay,  GC.animCount, gameObjectID));
+							Enemies.Add(new Enemy(view.enemyCat , this, col, row, GC.objectEnemyCircle, null, gameLevel.objects[i].Algorithm, gameObjectID));
 						}
 						
-						else if (type == GC.GAME_OBJECT_TYPE_EXIT)
+						else if (type == GC.objectEnemyWithShots)
+						{
+							Enemies.Add(new Enemy(view.enemyBird , this, col, row, GC.objectEnemyWithShots, null, gameLevel.objects[i].Algorithm, gameObjectID));
+						}
+						else if (type == GC.objectMagnet)
+						{
+							Magnets.Add(new GameObject(GC.objectMagnet, col, row, false, gameLevel.objects[i].Direction, GC.animDelay,  GC.animCount, gameObjectID));
+						}
+						
+						else if (type == GC.objectExit)
 						{
 							ExitCol = col;
 							ExitRow = row;
 						}						
 						if (HeroPosX < 0)
 						{
-							if (type == GC.GAME_OBJECT_TYPE_HERO)
+							if (type == GC.objectHero)
 							{
 								HeroPosX = x;
 								HeroPosY = y;
@@ -565,7 +565,7 @@ namespace DinkyMouse
 			{
 				if (!hero.AnimInProgress)
 				{
-					if (hero.Action == GC.HERO_ACTION_CHANGE_DIRECTION)
+					if (hero.Action == GC.actionChangeDirection)
 					{
 						hero.ChangeDirection();
 						view.StartGame();
@@ -1068,10 +1068,10 @@ namespace DinkyMouse
 		public void CheckEnemyWithEnemyCollisions()
 		{
 			List<int> checkList = new List<int>();
-			List<Enemy> enemiesDown = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.GAME_OBJECT_TYPE_ENEMY_CAT && e.Action == 3);
-			List<Enemy> enemiesUp = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.GAME_OBJECT_TYPE_ENEMY_CAT && e.Action == 2);
-			List<Enemy> enemiesLeft = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.GAME_OBJECT_TYPE_ENEMY_CAT && e.Action == 1);
-			List<Enemy> enemiesRight = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.GAME_OBJECT_TYPE_ENEMY_CAT && e.Action == 4);
+			List<Enemy> enemiesDown = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == 3);
+			List<Enemy> enemiesUp = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == 2);
+			List<Enemy> enemiesLeft = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == 1);
+			List<Enemy> enemiesRight = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == 4);
 			
 			
 			

@@ -287,24 +287,24 @@ namespace DinkyMouse
             {
                 soundPool = new SoundPool(MAX_SOUND_PLAY, Android.Media.Stream.Music, 0);
                 SOUND_NONE = 0;
-                SOUND_HERO_SHOT = soundPool.Load(_context, DinkyMouse.Resource.Raw.hero_shot, 1);
-                SOUND_HERO_WALK = soundPool.Load(_context, DinkyMouse.Resource.Raw.hero_walk, 1);
-                SOUND_BOMB_EXPLOSION = soundPool.Load(_context, DinkyMouse.Resource.Raw.bomb_explosion, 1);
-                SOUND_DOOR_OPEN = soundPool.Load(_context, DinkyMouse.Resource.Raw.door_open, 1);
-                SOUND_CANNON_SHOT_CONST = soundPool.Load(_context, DinkyMouse.Resource.Raw.cannon_shot_const, 1);
-                SOUND_KEY_COLLECT = soundPool.Load(_context, DinkyMouse.Resource.Raw.key_collect, 1);
-                SOUND_MAGNET_TRACK = soundPool.Load(_context, DinkyMouse.Resource.Raw.magnet_track, 1);
-                SOUND_BOX_SLIDE = soundPool.Load(_context, DinkyMouse.Resource.Raw.box_slide, 1);
-                SOUND_BOX_MOVE = soundPool.Load(_context, DinkyMouse.Resource.Raw.box_move, 1);
-                SOUND_TARGET_BIG_DESTROY = soundPool.Load(_context, DinkyMouse.Resource.Raw.target_big_destroy, 1);
-                SOUND_TARGET_SMALL_DESTROY = soundPool.Load(_context, DinkyMouse.Resource.Raw.target_small_destroy, 1);
-                SOUND_CHEESE_COLLECT = soundPool.Load(_context, DinkyMouse.Resource.Raw.cheese_collect, 1);
-                SOUND_TELEPORT = soundPool.Load(_context, DinkyMouse.Resource.Raw.teleport, 1);
-                SOUND_BIRD = soundPool.Load(_context, DinkyMouse.Resource.Raw.bird, 1);
-                SOUND_ENEMY_WALK = soundPool.Load(_context, DinkyMouse.Resource.Raw.enemy_walk, 1);
-                SOUND_ENEMY_SHOT = soundPool.Load(_context, DinkyMouse.Resource.Raw.enemy_shot, 1);
-                SOUND_GUN_COLLECT = soundPool.Load(_context, DinkyMouse.Resource.Raw.gun_collect, 1);     
-                SOUND_EXIT = soundPool.Load(_context, DinkyMouse.Resource.Raw.exit, 1);           
+                SOUND_HERO_SHOT = soundPool.Load(_context, DinkyMouse.Resource.Raw.HeroShot, 1);
+                SOUND_HERO_WALK = soundPool.Load(_context, DinkyMouse.Resource.Raw.HeroWalk, 1);
+                SOUND_BOMB_EXPLOSION = soundPool.Load(_context, DinkyMouse.Resource.Raw.BombExplosion, 1);
+                SOUND_DOOR_OPEN = soundPool.Load(_context, DinkyMouse.Resource.Raw.DoorOpen, 1);
+                SOUND_CANNON_SHOT_CONST = soundPool.Load(_context, DinkyMouse.Resource.Raw.CannonShotConst, 1);
+                SOUND_KEY_COLLECT = soundPool.Load(_context, DinkyMouse.Resource.Raw.KeyCollect, 1);
+                SOUND_MAGNET_TRACK = soundPool.Load(_context, DinkyMouse.Resource.Raw.MagnetTrack, 1);
+                SOUND_BOX_SLIDE = soundPool.Load(_context, DinkyMouse.Resource.Raw.BoxSlide, 1);
+                SOUND_BOX_MOVE = soundPool.Load(_context, DinkyMouse.Resource.Raw.BoxMove, 1);
+                SOUND_TARGET_BIG_DESTROY = soundPool.Load(_context, DinkyMouse.Resource.Raw.TargetBigDestroy, 1);
+                SOUND_TARGET_SMALL_DESTROY = soundPool.Load(_context, DinkyMouse.Resource.Raw.TargetSmallDestroy, 1);
+                SOUND_CHEESE_COLLECT = soundPool.Load(_context, DinkyMouse.Resource.Raw.CheeseCollect, 1);
+                SOUND_TELEPORT = soundPool.Load(_context, DinkyMouse.Resource.Raw.Teleport, 1);
+                SOUND_BIRD = soundPool.Load(_context, DinkyMouse.Resource.Raw.Bird, 1);
+                SOUND_ENEMY_WALK = soundPool.Load(_context, DinkyMouse.Resource.Raw.EnemyWalk, 1);
+                SOUND_ENEMY_SHOT = soundPool.Load(_context, DinkyMouse.Resource.Raw.EnemyShot, 1);
+                SOUND_GUN_COLLECT = soundPool.Load(_context, DinkyMouse.Resource.Raw.GunCollect, 1);     
+                SOUND_EXIT = soundPool.Load(_context, DinkyMouse.Resource.Raw.Exit, 1);           
             }
             SoundFrame = 0;
         }
@@ -341,12 +341,12 @@ namespace DinkyMouse
 
         private int GetGameSpriteId()
         {
-            return Resource.Drawable.tiles2;
+            return Resource.Drawable.Game1024;
         }
 
         private int GetWallSpriteId()
         {
-            return Resource.Drawable.wall_floor;
+            return Resource.Drawable.Wall1024;
         }
 
         private void LoadTextures()
@@ -582,11 +582,11 @@ namespace DinkyMouse
         {
             //find new diff for each object
             int diffxMove = 0;
-            if (b.ActionDirection == GC.ACTION_CANNON_BULLET_RIGHT)
+            if (b.ActionDirection == GC.actionRight)
             {
                 diffxMove = 1;
             }
-            else if (b.ActionDirection == GC.ACTION_CANNON_BULLET_LEFT)
+            else if (b.ActionDirection == GC.actionLeft)
             {
                 diffxMove = -1;
             }
@@ -594,11 +594,11 @@ namespace DinkyMouse
             b.PosX += diffx + diffxMove * b.Speed;
 
             int diffyMove = 0;
-            if (b.ActionDirection == GC.ACTION_CANNON_BULLET_UP)
+            if (b.ActionDirection == GC.actionUp)
             {
                 diffyMove = 1;
             }
-            else if (b.ActionDirection == GC.ACTION_CANNON_BULLET_DOWN)
+            else if (b.ActionDirection == GC.actionDown)
             {
                 diffyMove = -1;
             }
@@ -682,7 +682,7 @@ namespace DinkyMouse
 
                 foreach (GameObject cannon in gameArea.Cannons.FindAll(v => v.visible == true))
                 {
-                    if (cannon.direction == GC.DIRECTION_RIGHT || cannon.direction == GC.DIRECTION_LEFT)
+                    if (cannon.direction == GC.actionRight || cannon.direction == GC.actionLeft)
                     {
                         cannonBulletHor.Draw(gameArea, this, cannon);
                     }
@@ -701,9 +701,9 @@ namespace DinkyMouse
                 InProgress = true;
                 DrawObjects();
                 #region HERO SHOT
-                if (hero.Action == GC.ACTION_SHOT && hero.shotCount > GC.ZERO)
+                if (hero.Action == GC.actionShot && hero.shotCount > GC.ZERO)
                 {
-                    hero.Action = GC.ACTION_NONE;
+                    hero.Action = GC.actionNone;
                     hero.shotCount--;                    
                     TxtShotCounter.SetText(hero.shotCount + "", TextView.BufferType.Normal);
                     PlaySound(SOUND_HERO_SHOT);
@@ -725,12 +725,12 @@ namespace DinkyMouse
 
                 if (hero.Action == GC.ACTION_BUTTON_JOYSTICK)
                 {
-                    hero.Action = GC.ACTION_NONE;
+                    hero.Action = GC.actionNone;
                 }
                 #endregion
 
                 #region BOX SLIDE ANIMATIONS AND COLLISIONS
-                IEnumerable<GameObject> slides = gameArea.BoxSlides.FindAll(b => b.slideDirection != GC.SLIDE_DIRECTION_NONE);
+                IEnumerable<GameObject> slides = gameArea.BoxSlides.FindAll(b => b.slideDirection != GC.actionNone);
                 
                 foreach (GameObject slide in slides)
                 {
@@ -792,7 +792,7 @@ namespace DinkyMouse
                 IEnumerable<GameObject> cannons = gameArea.Cannons.FindAll(v => v.visible == true);
                 foreach (GameObject cannon in cannons)
                 {
-                    if (cannon.direction == GC.DIRECTION_RIGHT || cannon.direction == GC.DIRECTION_LEFT)
+                    if (cannon.direction == GC.actionRight || cannon.direction == GC.actionLeft)
                     {
                         cannonBulletHor.Draw(gameArea, this, cannon);
                     }
@@ -800,7 +800,7 @@ namespace DinkyMouse
                     {
                         cannonBulletVer.Draw(gameArea, this, cannon);
                     }
-                    visiblePair = cannon.direction == GC.DIRECTION_UP || cannon.direction == GC.DIRECTION_DOWN ? Math.Abs(cannon.bulletRow - cannon.row) == GC.ZERO : Math.Abs(cannon.bulletCol - cannon.col) == GC.ZERO;
+                    visiblePair = cannon.direction == GC.actionUp || cannon.direction == GC.actionDown ? Math.Abs(cannon.bulletRow - cannon.row) == GC.ZERO : Math.Abs(cannon.bulletCol - cannon.col) == GC.ZERO;
                     if (cannon.reverseDirection)
                     {
                         visiblePair = false;
@@ -872,12 +872,11 @@ namespace DinkyMouse
 
                 #region CANNON WITH SHOTS MOVE
                 bombs = gameArea.CannonsWithShots.FindAll(v => v.visible == true);
-                Bullet newBullet;
                 foreach (GameObject cannon in bombs)
                 {
                     if (cannon.CanDoNextShot())
                     {
-                        newBullet = new Bullet(cannonShot, cannon, gameArea, cannon.col, cannon.row, cannon.id);
+                        Bullet newBullet = new Bullet(cannonShot, cannon, gameArea, cannon.col, cannon.row, cannon.id);
                         cannonShots.Add(newBullet);
                         if (newBullet.DetectCollision(gameArea, this, cannonShots, hero, false, false))
                         {
@@ -1061,9 +1060,9 @@ namespace DinkyMouse
 
                 switch (action)
                 {
-                    case GC.ACTION_NONE:
+                    case GC.actionNone:
                         break;
-                    case GC.ACTION_SHOT:
+                    case GC.actionShot:
                         break;
                     default:
                         if (action != GC.ACTION_BUTTON_JOYSTICK)
@@ -1071,7 +1070,7 @@ namespace DinkyMouse
                             hero.ActionDirection = action;
                             if (hero.ActionDirection != hero.LastActionDirection)
                             {
-                                hero.Action = GC.ACTION_CHANGE_DIRECTION;
+                                hero.Action = GC.actionChangeDirection;
                             }
                         }
                         break;
@@ -1132,7 +1131,7 @@ namespace DinkyMouse
                 IEnumerable<GameObject> cannons = gameArea.Cannons.FindAll(v => v.visible == true);
                 foreach (GameObject cannon in cannons)
                 {
-                    if (cannon.direction == GC.DIRECTION_RIGHT || cannon.direction == GC.DIRECTION_LEFT)
+                    if (cannon.direction == GC.actionRight || cannon.direction == GC.actionLeft)
                     {
                         cannonBulletHor.UpdatePosition(this, cannon);
                     }
@@ -1289,7 +1288,7 @@ namespace DinkyMouse
                 return;
             }
 
-            _activity.dialog = Layout.CreateTransparentDialog(_activity, Resource.Layout.dialog_tooltip, false, true, ResumeGame);
+            _activity.dialog = Layout.CreateTransparentDialog(_activity, Resource.Layout.ToolTipDialog, false, true, ResumeGame);
             if (_activity.dialog != null)
             {
                 ToolTipDialog.FillContent(_activity.dialog, app.CurrentLevel.Number);
@@ -1304,7 +1303,7 @@ namespace DinkyMouse
             {
                 return;
             }
-            _activity.dialog = Layout.CreateTransparentDialog(_activity, Resource.Layout.dialog_game_level_finish, false, false, null);
+            _activity.dialog = Layout.CreateTransparentDialog(_activity, Resource.Layout.LevelFinishDialog, false, false, null);
             if (_activity.dialog != null)
             {
                 GameLevelFinish.FillContent(_activity.dialog, _activity, app, time, result);

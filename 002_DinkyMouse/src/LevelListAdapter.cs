@@ -35,22 +35,22 @@ namespace DinkyMouse
 		public override View GetView(int position, View convertView, ViewGroup parent) { 
 			Level item = levels [position];			
 			var view = (	convertView ?? context.LayoutInflater.Inflate(
-			Resource.Layout.listitem_level, parent, false)) as RelativeLayout;
-			TextView levelName = view.FindViewById<TextView> (Resource.Id.levelName);
-			TextView userRecord = view.FindViewById<TextView> (Resource.Id.userRecord);
-			TextView worldRecord = view.FindViewById<TextView> (Resource.Id.worldRecord);
+			Resource.Layout.LevelItemView, parent, false)) as RelativeLayout;
+			TextView levelName = view.FindViewById<TextView> (Resource.Id.LevelName);
+			TextView userRecord = view.FindViewById<TextView> (Resource.Id.LevelYourRecord);
+			TextView worldRecord = view.FindViewById<TextView> (Resource.Id.LevelWorldRecord);
 			levelName.SetText (item.Name, TextView.BufferType.Normal);
 			userRecord.SetText (Clock.GetTime(item.UserRecord), TextView.BufferType.Normal);
 			worldRecord.SetText (Clock.GetTime(item.WorldRecord ), TextView.BufferType.Normal);
-			ImageView LockedImage = view.FindViewById<ImageView> (Resource.Id.levelLockImage);
+			ImageView LockedImage = view.FindViewById<ImageView> (Resource.Id.LevelImage);
 
 			if (item.Enabled && item.UserRecord >0) {
-				LockedImage.SetImageResource (Resource.Drawable.lockgreen);
+				LockedImage.SetImageResource (Resource.Drawable.LevelCompleted);
 
 			}else if (item.Enabled) {
-				LockedImage.SetImageResource (Resource.Drawable.lock_yellow);
+				LockedImage.SetImageResource (Resource.Drawable.LevelUnlock);
 			} else {
-				LockedImage.SetImageResource (Resource.Drawable.direction_left);
+				LockedImage.SetImageResource (Resource.Drawable.Lock);
 			}
 			return view; 
 		}

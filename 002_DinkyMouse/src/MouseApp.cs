@@ -109,7 +109,7 @@ namespace DinkyMouse
 
 		private void InitializeMediaPlayer ()
 		{
-			mediaPlayer = MediaPlayer.Create (this, Resource.Raw.music);
+			mediaPlayer = MediaPlayer.Create (this, Resource.Raw.MusicGame);
 			mediaPlayer.Looping = true;
 			PlayMusic ();
 		}
@@ -392,14 +392,14 @@ namespace DinkyMouse
 				}).FirstOrDefault ();
 				if (level != null) {
 					level.Enabled = true;
-					UnlockInformation = Resources.GetString (Resource.String.unlock_new_level);
+					UnlockInformation = Resources.GetString (Resource.String.unlocked_next_level);
 				} else {
 					Package next_package = Packages.FindAll (delegate(Package p) {
 						return p.Free && p.Number > package_number;
 					}).FirstOrDefault ();
 					if (next_package != null) {
 						next_package.Enabled = true;
-						UnlockInformation = Resources.GetString (Resource.String.unlock_new_package);
+						UnlockInformation = Resources.GetString (Resource.String.unlocked_next_package);
 					}
 				}
 			}
@@ -421,10 +421,10 @@ namespace DinkyMouse
 		public void ResetAllScores (Activity activity)
 		{
 			AlertDialog.Builder alert = new AlertDialog.Builder (activity);
-			alert.SetTitle (Resource.String.reset_score_title).SetMessage (Resource.String.reset_score_message);
-			alert.SetNegativeButton (Resource.String.neutral, (sender, e) => {				
+			alert.SetTitle (Resource.String.reset_all_scores).SetMessage (Resource.String.reset_all_scores_question);
+			alert.SetNegativeButton (Resource.String.no, (sender, e) => {				
 			});
-			alert.SetPositiveButton (Resource.String.positive, (sender, e) => {
+			alert.SetPositiveButton (Resource.String.yes, (sender, e) => {
 				ResetAllScores ();
 			});
 			AlertDialog dialog = alert.Create ();

@@ -35,23 +35,23 @@ namespace DinkyMouse
 		public override View GetView(int position, View convertView, ViewGroup parent) { 
 			Package item = packages [position];
 			var view = (	convertView ?? context.LayoutInflater.Inflate(
-			Resource.Layout.listitem_package, parent, false)) as RelativeLayout;
-			TextView packageName = view.FindViewById<TextView> (Resource.Id.packageName);
-			TextView LevelCount = view.FindViewById<TextView> (Resource.Id.LevelCount);
-			TextView CompleteCount = view.FindViewById<TextView> (Resource.Id.CompleteCount);
+			Resource.Layout.PackageItemView, parent, false)) as RelativeLayout;
+			TextView packageName = view.FindViewById<TextView> (Resource.Id.PackageName);
+			TextView LevelCount = view.FindViewById<TextView> (Resource.Id.PackageLevelCount);
+			TextView CompleteCount = view.FindViewById<TextView> (Resource.Id.PackageLevelFinished);
 			packageName.SetText (item.Name, TextView.BufferType.Normal);
 			LevelCount.SetText (item.Levels.Count.ToString(), TextView.BufferType.Normal);
 			CompleteCount.SetText (item.Levels.FindAll(delegate(Level l){
 				return l.Done;
 			}).Count.ToString(), TextView.BufferType.Normal);
-			ImageView LockImage = view.FindViewById<ImageView> (Resource.Id.packageLockImage);
+			ImageView LockImage = view.FindViewById<ImageView> (Resource.Id.PackageImage);
 
 
 			if (item.Enabled) {
-				LockImage.SetImageResource (Resource.Drawable.lockgreen);
+				LockImage.SetImageResource (Resource.Drawable.UnLock);
 		
 			} else {
-				LockImage.SetImageResource (Resource.Drawable.direction_left);
+				LockImage.SetImageResource (Resource.Drawable.Lock);
 			
 			}
 			return view; 

@@ -256,6 +256,7 @@ namespace DinkyMouse
 			public const int RegisterSuccessInformations = 2131296368;
 			public const int RegisterSuccessNick = 2131296366;
 			public const int RegisterSuccessTitle = 2131296364;
+			public const int ResetScoresButton = 2131296390;
 			public const int RestartButton = 2131296324;
 			public const int ResultImage = 2131296296;
 			public const int ResultInfo = 2131296295;
@@ -267,6 +268,12 @@ namespace DinkyMouse
 			public const int SoundFxCheck = 2131296371;
 			public const int Title = 2131296270;
 			public const int TitleImg = 2131296263;
+			public const int ToolTipImage1 = 2131296381;
+			public const int ToolTipImage2 = 2131296382;
+			public const int ToolTipImage3 = 2131296383;
+			public const int ToolTipText1 = 2131296384;
+			public const int ToolTipText2 = 2131296385;
+			public const int ToolTipText3 = 2131296386;
 			public const int UpdateAccountInformations = 2131296271;
 			public const int UpdateButton = 2131296274;
 			public const int WorldBestTime = 2131296305;
@@ -481,6 +488,7 @@ namespace DinkyMouse
 			public const int reset_all_scores_question = 2131099691;
 			public const int restart = 2131099694;
 			public const int resume = 2131099693;
+			public const int scores_server_url = 2131099775;
 			public const int select_level = 2131099664;
 			public const int select_package = 2131099663;
 			public const int send_us_your_opinion = 2131099769;

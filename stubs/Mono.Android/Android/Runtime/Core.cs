@@ -15,14 +15,52 @@ namespace Android.Runtime
 		TransferGlobalRef = 2,
 	}
 
-	public static partial class JNIEnv
+	// Names the Java class, method or field that a binding member stands for; a method's connector names the handler that Java calls back through.
+	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = false)]
+	public sealed partial class RegisterAttribute : Attribute
 	{
-		static long lastHandle;
-
-		// Gives a new managed object its handle in the object table.
-		internal static IntPtr RegisterPeer (Java.Lang.Object peer)
+		public RegisterAttribute (string name)
 		{
-			return new IntPtr (System.Threading.Interlocked.Increment (ref lastHandle));
+			Name = name;
+		}
+
+		public RegisterAttribute (string name, string signature, string connector)
+			: this (name)
+		{
+			Signature = signature;
+			Connector = connector;
+		}
+
+		public string Name { get; private set; }
+
+		public string Signature { get; private set; }
+
+		public string Connector { get; private set; }
+
+		public bool DoNotGenerateAcw { get; set; }
+	}
+
+	// One JNI argument; the binding passes only object references.
+	public partial struct JValue
+	{
+		internal IntPtr l;
+
+		public JValue (IntPtr value)
+		{
+			l = value;
+		}
+
+		public JValue (IJavaObject value)
+		{
+			l = value == null ? IntPtr.Zero : value.Handle;
+		}
+	}
+
+	public static partial class JNINativeWrapper
+	{
+		public static Delegate CreateDelegate (Delegate dlg)
+		{
+			return dlg;
 		}
 	}
 }

@@ -1,0 +1,17 @@
+using System;
+
+namespace DinkyMouse
+{
+	public class Strings
+	{
+		public static bool IsEmpty (string value)
+		{
+			return value == null || value.Trim () == "";
+		}
+
+		public static string TrimOrEmty (string value)
+		{
+			return value == null ? "" : value.Trim ();
+		}
+	}
+}

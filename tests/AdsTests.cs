@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+
+using AndroidDevice;
+using DinkyMouse;
+using Xunit;
+
+namespace Tests
+{
+	// Ads (issue 9): AdBuddiz through the JNI binding to the fallback full-screen ad, and the banners, through the device.
+	public class AdsTests
+	{
+		static Device Start (string dir)
+		{
+			Device device = new Device (dir);
+			if (device.TopActivity is RegisterActivity) {
+				device.Execute ("key back");
+			}
+			return device;
+		}
+
+		static string NewDataDir ()
+		{
+			return Path.Combine (Path.GetTempPath (), "dm-ads-" + Guid.NewGuid ().ToString ("N"));
+		}
+
+		[Fact]
+		public void EveryThirdTurnAdBuddizHasNoAdsSoTheFallbackFullScreenAdShowsAndBackClosesIt ()
+		{
+			Device device = Start (NewDataDir ());
+			BaseActivity activity = (BaseActivity)device.TopActivity;
+
+			activity.ShowAdBuddiz (false);
+			activity.ShowAdBuddiz (false);
+			Assert.Null (device.OpenDialog);
+
+			activity.ShowAdBuddiz (false);
+			Assert.Contains ("dialog: (FullScreenAdView)", device.Execute ("screen"));
+			Assert.True (activity.isShowingFullScreenAds);
+
+			device.Execute ("key back");
+			Assert.Null (device.OpenDialog);
+			Assert.False (activity.isShowingFullScreenAds);
+			Assert.Same (activity, device.TopActivity);
+		}
+
+		[Fact]
+		public void MenusAndGameShowBannersWithAdsOnAndNeitherBannerNorAdWithAdsOff ()
+		{
+			string dir = NewDataDir ();
+			Device device = Start (dir);
+			Assert.Contains ("LinearLayout AdsLayout\n    BannerAdView", device.Execute ("screen"));
+			device.Execute ("tap BtnPlayGame");
+			Assert.Contains ("BannerAdView", device.Execute ("screen"));
+			device.Execute ("item PackageListView 0");
+			device.Execute ("item LevelListView 0");
+			device.Execute ("frames 10");
+			string game = device.Execute ("screen");
+			Assert.Contains ("activity: GameActivity", game);
+			Assert.Contains ("AdsLinearLayout", game);
+			Assert.Contains ("BannerAdView", game);
+			device.Quit ();
+
+			MouseApp.sharedPreferences.Edit ().PutBoolean ("Ads", false).Commit ();
+			device = Start (dir);
+			string menu = device.Execute ("screen");
+			Assert.DoesNotContain ("AdsLayout", menu);
+			Assert.DoesNotContain ("BannerAdView", menu);
+			BaseActivity activity = (BaseActivity)device.TopActivity;
+			for (int i = 0; i < 3; i++) {
+				activity.ShowAdBuddiz (false);
+			}
+			Assert.Null (device.OpenDialog);
+			Assert.Null (activity.adBuddiz);
+		}
+	}
+}

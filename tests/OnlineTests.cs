@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using DinkyMouse;
+using Xunit;
+
+// Registration and scores refresh through the device, with the scores server stand-in started on the port the app's setting names.
+public class OnlineTests : IDisposable
+{
+	private readonly string root = Path.Combine (Path.GetTempPath (), "online-test-" + Path.GetRandomFileName ());
+	private ScoresServer.Server server;
+
+	private AndroidDevice.Device NewDevice (string name)
+	{
+		var device = new AndroidDevice.Device (Path.Combine (root, name));
+		if (server == null) {
+			server = new ScoresServer.Server (new Uri (Text (device, Resource.String.scores_server_url)).Port, Path.Combine (root, "server"));
+			server.Start ();
+		}
+		return device;
+	}
+
+	private static string Text (AndroidDevice.Device device, int id)
+	{
+		return device.App.Resources.GetString (id);
+	}
+
+	// waits for the background request to come back
+	private static string WaitFor (AndroidDevice.Device device, string text)
+	{
+		string output = "";
+		for (int i = 0; i < 50 && !output.Contains (text); i++) {
+			output += device.Execute ("wait 100");
+		}
+		return output;
+	}
+
+	private static string Register (AndroidDevice.Device device, string nick, string email)
+	{
+		device.Execute ("type txtNick " + nick);
+		device.Execute ("type txtEmail " + email);
+		return device.Execute ("tap RegisterButton");
+	}
+
+	[Fact]
+	public void RegisteringSavesTheAccountAndShowsTheNick ()
+	{
+		var device = NewDevice ("a");
+		Register (device, "Ann", "ann@mail.example");
+		WaitFor (device, "RegisterSuccess");
+		Assert.IsType<RegisterSuccessActivity> (device.TopActivity);
+		Assert.Contains ("Ann", device.Execute ("screen"));
+		var app = (MouseApp)device.App;
+		Assert.Equal (1, app.UserId);
+		Assert.Equal ("ann@mail.example", MouseApp.sharedPreferences.GetString ("UserEmail", ""));
+		device.Quit ();
+	}
+
+	[Fact]
+	public void TakenNickOrEmailAndBadInputAreRefused ()
+	{
+		var first = NewDevice ("a");
+		Register (first, "Ann", "ann@mail.example");
+		WaitFor (first, "RegisterSuccess");
+		first.Quit ();
+
+		var device = NewDevice ("b");
+		Assert.Contains (Text (device, Resource.String.not_valid_email), Register (device, "Bob", "bob@"));
+		Assert.Contains (Text (device, Resource.String.not_valid_nick), Register (device, "", "bob@mail.example"));
+		Register (device, "ANN", "bob@mail.example");
+		Assert.Contains (Text (device, Resource.String.duplicate_nick), WaitFor (device, Text (device, Resource.String.duplicate_nick)));
+		Register (device, "Bob", "Ann@mail.example");
+		Assert.Contains (Text (device, Resource.String.duplicate_email), WaitFor (device, Text (device, Resource.String.duplicate_email)));
+		Assert.IsType<RegisterActivity> (device.TopActivity);
+		Assert.Equal (0, ((MouseApp)device.App).UserId);
+		device.Quit ();
+	}
+
+	// player a finished levels 1 and 2, player b only level 1 but faster
+	[Fact]
+	public void RefreshRanksPlayersAndUpdatesWorldRecords ()
+	{
+		var device = NewDevice ("b");
+		Register (device, "Bob", "bob@mail.example");
+		WaitFor (device, "RegisterSuccess");
+		((MouseApp)device.App).UpdateRecords (1, 1, 15);
+		device.Execute ("key back");
+		device.Execute ("tap BtnHallOfFame");
+		device.Execute ("tap RefreshButton");
+		WaitFor (device, Text (device, Resource.String.refresh_scores_success));
+		device.Quit ();
+
+		device = NewDevice ("a");
+		Register (device, "Ann", "ann@mail.example");
+		WaitFor (device, "RegisterSuccess");
+		var app = (MouseApp)device.App;
+		app.UpdateRecords (1, 1, 20);
+		app.UpdateRecords (1, 2, 30);
+		device.Execute ("key back");
+		device.Execute ("tap BtnHallOfFame");
+		device.Execute ("tap RefreshButton");
+		WaitFor (device, Text (device, Resource.String.refresh_scores_success));
+
+		Assert.Equal (15, app.Packages [0].Levels.Find (l => l.Number == 1).WorldRecord);
+		Assert.Equal (1, app.UserPosition);
+		string screen = device.Execute ("screen");
+		Assert.True (screen.IndexOf ("Ann") < screen.IndexOf ("Bob"), screen);
+		Assert.Contains ("00:50", screen);
+
+		server.Stop ();
+		server = null;
+		device.Execute ("tap RefreshButton");
+		WaitFor (device, Text (device, Resource.String.no_web_site_connection));
+		Assert.Equal (screen, device.Execute ("screen"));
+		device.Quit ();
+	}
+
+	public void Dispose ()
+	{
+		if (server != null) {
+			server.Stop ();
+		}
+		Directory.Delete (root, true);
+	}
+}

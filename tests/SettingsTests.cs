@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Linq;
+
+using Android.Widget;
+using AndroidDevice;
+using DinkyMouse;
+using Xunit;
+
+namespace Tests
+{
+	public class SettingsTests
+	{
+		static string NewDataDir ()
+		{
+			return Path.Combine (Path.GetTempPath (), "dm-settings-" + Guid.NewGuid ().ToString ("N"));
+		}
+
+		[Fact]
+		public void MusicOffPersistsAcrossRestart ()
+		{
+			string dir = NewDataDir ();
+			Device device = new Device (dir);
+			device.Execute ("tap BtnSettings");
+			Assert.True (device.TopActivity.FindViewById<CheckBox> (Resource.Id.MusicCheck).Checked);
+			device.Execute ("tap MusicCheck");
+			Assert.False (((MouseApp)device.App).MusicOn);
+			device.Quit ();
+
+			Device again = new Device (dir);
+			Assert.False (((MouseApp)again.App).MusicOn);
+			again.Execute ("tap BtnSettings");
+			Assert.False (again.TopActivity.FindViewById<CheckBox> (Resource.Id.MusicCheck).Checked);
+			again.Quit ();
+		}
+
+		[Fact]
+		public void ResetAsksFirstNoKeepsRecordsYesClearsThem ()
+		{
+			Device device = new Device (NewDataDir ());
+			MouseApp app = (MouseApp)device.App;
+			app.UpdateRecords (1, 1, 30);
+			device.Execute ("tap BtnSettings");
+
+			device.Execute ("tap ResetScoresButton");
+			Assert.NotNull (device.OpenDialog);
+			device.Execute ("tap NO_BUTTON");
+			Assert.Contains ("1#1#30#", app.GetRecords ());
+			Assert.Contains (app.Packages.SelectMany (p => p.Levels), l => l.Done);
+
+			device.Execute ("tap ResetScoresButton");
+			device.Execute ("tap YES_BUTTON");
+			Assert.Equal ("", app.GetRecords ());
+			Assert.DoesNotContain (app.Packages.SelectMany (p => p.Levels), l => l.Done);
+			device.Quit ();
+		}
+	}
+}
