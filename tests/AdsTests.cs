@@ -2,6 +2,7 @@ using System;
 using System.IO;
 
 using AndroidDevice;
+using AppStore;
 using DinkyMouse;
 using Xunit;
 
@@ -32,6 +33,7 @@ namespace Tests
 
 			activity.ShowAdBuddiz (false);
 			activity.ShowAdBuddiz (false);
+			device.Execute ("screen");
 			Assert.Null (device.OpenDialog);
 
 			activity.ShowAdBuddiz (false);
@@ -47,8 +49,7 @@ namespace Tests
 		[Fact]
 		public void MenusAndGameShowBannersWithAdsOnAndNeitherBannerNorAdWithAdsOff ()
 		{
-			string dir = NewDataDir ();
-			Device device = Start (dir);
+			Device device = Start (NewDataDir ());
 			Assert.Contains ("LinearLayout AdsLayout\n    BannerAdView", device.Execute ("screen"));
 			device.Execute ("tap BtnPlayGame");
 			Assert.Contains ("BannerAdView", device.Execute ("screen"));
@@ -61,15 +62,23 @@ namespace Tests
 			Assert.Contains ("BannerAdView", game);
 			device.Quit ();
 
-			MouseApp.sharedPreferences.Edit ().PutBoolean ("Ads", false).Commit ();
-			device = Start (dir);
-			string menu = device.Execute ("screen");
-			Assert.DoesNotContain ("AdsLayout", menu);
-			Assert.DoesNotContain ("BannerAdView", menu);
+			PaidStore store = new PaidStore ();
+			store.Owned.Add (ShopActivity.ProductNoAds);
+			Billing.Store = store;
+			try {
+				device = Start (NewDataDir ());
+				string menu = device.Execute ("tap BtnPlayGame") + device.Execute ("screen");
+				Assert.Contains ("activity: PackageMenuActivity", menu);
+				Assert.DoesNotContain ("AdsLayout", menu);
+				Assert.DoesNotContain ("BannerAdView", menu);
+			} finally {
+				Billing.Store = new UnpaidStore ();
+			}
 			BaseActivity activity = (BaseActivity)device.TopActivity;
 			for (int i = 0; i < 3; i++) {
 				activity.ShowAdBuddiz (false);
 			}
+			device.Execute ("screen");
 			Assert.Null (device.OpenDialog);
 			Assert.Null (activity.adBuddiz);
 		}

@@ -65,7 +65,7 @@ public class OnlineTests : IDisposable
 
 		var device = NewDevice ("b");
 		Assert.Contains (Text (device, Resource.String.not_valid_email), Register (device, "Bob", "bob@"));
-		Assert.Contains (Text (device, Resource.String.not_valid_nick), Register (device, "", "bob@mail.example"));
+		Assert.Contains (Text (device, Resource.String.not_valid_nick), Register (device, "Bo#b", "bob@mail.example"));
 		Register (device, "ANN", "bob@mail.example");
 		Assert.Contains (Text (device, Resource.String.duplicate_nick), WaitFor (device, Text (device, Resource.String.duplicate_nick)));
 		Register (device, "Bob", "Ann@mail.example");

@@ -21,6 +21,7 @@ namespace Tests
 		{
 			string dir = NewDataDir ();
 			Device device = new Device (dir);
+			device.Execute ("key back"); // the register screen opens on start
 			device.Execute ("tap BtnSettings");
 			Assert.True (device.TopActivity.FindViewById<CheckBox> (Resource.Id.MusicCheck).Checked);
 			device.Execute ("tap MusicCheck");
@@ -28,6 +29,7 @@ namespace Tests
 			device.Quit ();
 
 			Device again = new Device (dir);
+			again.Execute ("key back"); // the register screen opens on start
 			Assert.False (((MouseApp)again.App).MusicOn);
 			again.Execute ("tap BtnSettings");
 			Assert.False (again.TopActivity.FindViewById<CheckBox> (Resource.Id.MusicCheck).Checked);
@@ -38,18 +40,19 @@ namespace Tests
 		public void ResetAsksFirstNoKeepsRecordsYesClearsThem ()
 		{
 			Device device = new Device (NewDataDir ());
+			device.Execute ("key back"); // the register screen opens on start
 			MouseApp app = (MouseApp)device.App;
 			app.UpdateRecords (1, 1, 30);
 			device.Execute ("tap BtnSettings");
 
 			device.Execute ("tap ResetScoresButton");
 			Assert.NotNull (device.OpenDialog);
-			device.Execute ("tap NO_BUTTON");
+			device.Execute ("tap negative");
 			Assert.Contains ("1#1#30#", app.GetRecords ());
 			Assert.Contains (app.Packages.SelectMany (p => p.Levels), l => l.Done);
 
 			device.Execute ("tap ResetScoresButton");
-			device.Execute ("tap YES_BUTTON");
+			device.Execute ("tap positive");
 			Assert.Equal ("", app.GetRecords ());
 			Assert.DoesNotContain (app.Packages.SelectMany (p => p.Levels), l => l.Done);
 			device.Quit ();

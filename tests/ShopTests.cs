@@ -53,6 +53,7 @@ namespace Tests
 			Billing.Store = store;
 
 			Device device = new Device (NewDataDir ());
+			device.Execute ("key back"); // the register screen opens on start
 			MouseApp app = (MouseApp)device.App;
 			Assert.False (app.Ads);
 			Assert.True (app.UnlockAll);
@@ -68,6 +69,7 @@ namespace Tests
 		{
 			Billing.Store = new PaidStore ();
 			Device device = new Device (NewDataDir ());
+			device.Execute ("key back"); // the register screen opens on start
 			MouseApp app = (MouseApp)device.App;
 			device.Execute ("tap BtnShop");
 			device.Execute ("item ProductsListView 0");
@@ -81,6 +83,7 @@ namespace Tests
 		public void UnpaidStoreLeavesProductUnbought ()
 		{
 			Device device = new Device (NewDataDir ());
+			device.Execute ("key back"); // the register screen opens on start
 			MouseApp app = (MouseApp)device.App;
 			device.Execute ("tap BtnShop");
 			string output = device.Execute ("item ProductsListView 1");

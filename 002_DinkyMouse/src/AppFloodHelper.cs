@@ -1,5 +1,4 @@
 using System;
-using Android.App;
 
 using AdNetworks;
 
@@ -9,11 +8,10 @@ namespace DinkyMouse
 	{
 		public static void InitFullScreen (BaseActivity activity, MouseApp app)
 		{
-			Dialog ad = FullScreenAd.Show (activity);
 			activity.isShowingFullScreenAds = true;
-			ad.DismissEvent += (sender, e) => {
+			FullScreenAd.Show (activity, () => {
 				activity.isShowingFullScreenAds = false;
-			};
+			});
 		}
 	}
 }

@@ -93,11 +93,11 @@ namespace AndroidDevice
 					target.DispatchTouch (new MotionEvent (words [2] == "down" ? MotionEventActions.Down : MotionEventActions.Up, float.Parse (words [3]), float.Parse (words [4])));
 				break;
 			case "type" when words.Length >= 3:
-				EditText edit = Find (words [1]) as EditText;
-				if (edit == null)
-					host.Print ("error: " + words [1] + " is not an edit field on screen");
-				else
-					edit.Text = line.Substring (line.IndexOf (words [1], 4) + words [1].Length).Trim ();
+				View field = Find (words [1]);
+				if (field != null && !(field is EditText))
+					host.Print ("error: " + words [1] + " is not an edit field");
+				else if (field != null)
+					((EditText)field).Text = line.Substring (line.IndexOf (words [1], 4) + words [1].Length).Trim ();
 				break;
 			case "key" when words.Length == 2 && words [1] == "back":
 				Back ();
@@ -164,9 +164,11 @@ namespace AndroidDevice
 
 		void Item (string listName, int position)
 		{
-			ListView list = Find (listName) as ListView;
+			View view = Find (listName);
+			ListView list = view as ListView;
 			if (list == null) {
-				host.Print ("error: " + listName + " is not a list on screen");
+				if (view != null)
+					host.Print ("error: " + listName + " is not a list");
 				return;
 			}
 			if (list.Adapter == null || position < 0 || position >= list.Adapter.Count) {
