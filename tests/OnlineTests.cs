@@ -13,8 +13,9 @@ public class OnlineTests : IDisposable
 	{
 		var device = new AndroidDevice.Device (Path.Combine (root, name));
 		if (server == null) {
-			server = new ScoresServer.Server (new Uri (Text (device, Resource.String.scores_server_url)).Port, Path.Combine (root, "server"));
-			server.Start ();
+			var started = new ScoresServer.Server (new Uri (Text (device, Resource.String.scores_server_url)).Port, Path.Combine (root, "server"));
+			started.Start ();
+			server = started;
 		}
 		return device;
 	}
@@ -24,12 +25,12 @@ public class OnlineTests : IDisposable
 		return device.App.Resources.GetString (id);
 	}
 
-	// waits for the background request to come back
+	// waits for the background request to come back: text printed (a toast) or on the screen
 	private static string WaitFor (AndroidDevice.Device device, string text)
 	{
 		string output = "";
 		for (int i = 0; i < 50 && !output.Contains (text); i++) {
-			output += device.Execute ("wait 100");
+			output += device.Execute ("wait 100") + device.Execute ("screen");
 		}
 		return output;
 	}

@@ -144,6 +144,8 @@ namespace Android.Content
 
 		static string Show (object value)
 		{
+			if (value == null)
+				return "null";
 			if (value is Intent)
 				return "(" + ((Intent)value).Describe () + ")";
 			if (value is string[])

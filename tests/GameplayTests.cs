@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+
+using AndroidDevice;
+using DinkyMouse;
+using Xunit;
+
+namespace Tests
+{
+	// Playing levels (issue 4): pad and shot touches drive the hero through GameView as GameActivity creates it.
+	public class GameplayTests
+	{
+		const string Left = "20 75", Right = "130 75", Up = "75 20", Down = "75 130";
+
+		static Device Start ()
+		{
+			Device device = new Device (Path.Combine (Path.GetTempPath (), "dm-gameplay-" + Guid.NewGuid ().ToString ("N")));
+			if (device.TopActivity is RegisterActivity) {
+				device.Execute ("key back");
+			}
+			return device;
+		}
+
+		// starts level index of package, with the level ready and no tool tip open
+		static GameView Play (Device device, int package, int index)
+		{
+			device.Execute ("tap BtnPlayGame");
+			device.Execute ("item PackageListView " + package);
+			device.Execute ("item LevelListView " + index);
+			device.Execute ("frames 10");
+			if (device.OpenDialog != null) {
+				device.Execute ("tap CloseButton");
+			}
+			return ((MouseApp)device.App).gameView;
+		}
+
+		static string Hold (Device device, string direction, int frames)
+		{
+			device.Execute ("touch PadButton down " + direction);
+			string shown = device.Execute ("frames " + frames);
+			device.Execute ("touch PadButton up " + direction);
+			return shown + device.Execute ("frames 6");
+		}
+
+		static string Text (Device device, int id)
+		{
+			return device.App.Resources.GetString (id);
+		}
+
+		[Fact]
+		public void HoldingRightInLevelOneCollectsBothCheesesAndWinsOnTheExit ()
+		{
+			Device device = Start ();
+			GameView view = Play (device, 0, 0);
+			Assert.Contains ("CheeseCount \"0/2\"", device.Execute ("screen"));
+
+			Hold (device, Right, 100);
+
+			Assert.True (view.hero.FinishLevel);
+			Assert.True (view.IsShowFinishLevel);
+			string screen = device.Execute ("screen");
+			Assert.Contains ("CheeseCount \"2/2\"", screen);
+			Assert.Contains (Text (device, Resource.String.level_completed), screen);
+			Assert.True (((MouseApp)device.App).Packages [0].Levels [0].UserRecord > 0);
+			device.Quit ();
+		}
+
+		[Fact]
+		public void WalkingDownIntoTheRatsCorridorEndsTheLevelAsDestroyed ()
+		{
+			Device device = Start ();
+			GameView view = Play (device, 0, 0);
+
+			Hold (device, Down, 250);
+
+			Assert.True (view.hero.Destroyed);
+			Assert.False (view.hero.FinishLevel);
+			Assert.True (view.IsShowFinishLevel);
+			Assert.Contains (Text (device, Resource.String.you_lost), device.Execute ("screen"));
+			device.Quit ();
+		}
+
+		[Fact]
+		public void TapTurnsHoldWalksPauseStopsTheClockRestartResetsAndKeyDoorGunAndShotClearTheWay ()
+		{
+			Device device = Start ();
+			GameView view = Play (device, 0, 1);
+			Hero hero = view.hero;
+
+			device.Execute ("touch PadButton down " + Down);
+			device.Execute ("frames 2");
+			device.Execute ("touch PadButton up " + Down);
+			device.Execute ("frames 10");
+			Assert.Equal (DinkyMouse.GC.actionDown, hero.ActionDirection);
+			Assert.Equal (1, hero.PosCol);
+			Assert.Equal (29, hero.PosRow);
+
+			Assert.Contains ("BoxMove", Hold (device, Right, 18));
+			Assert.Equal (4, hero.PosCol);
+
+			device.Execute ("key back");
+			Assert.True (view.IsPaused);
+			string paused = device.Execute ("screen");
+			Assert.Contains ("ResumeButton", paused);
+			device.Execute ("wait 1500");
+			Assert.Equal (paused, device.Execute ("screen"));
+			device.Execute ("tap RestartButton");
+			Assert.Equal (1, hero.PosCol);
+			device.Execute ("frames 10");
+			if (device.OpenDialog != null) {
+				device.Execute ("tap CloseButton");
+			}
+
+			Hold (device, Right, 18);
+			Hold (device, Down, 16);
+			Hold (device, Left, 23);
+			Assert.Contains ("KeyCount \"1\"", device.Execute ("screen"));
+			Assert.Contains ("DoorOpen", Hold (device, Right, 44));
+			Assert.Equal (0, hero.keysCount);
+
+			device.Execute ("key back");
+			device.Execute ("tap ResumeButton");
+			Assert.False (view.IsPaused);
+			Hold (device, Up, 16);
+			Assert.Contains ("CheeseCount \"1/1\"", device.Execute ("screen"));
+			Hold (device, Down, 16);
+			Hold (device, Right, 30);
+			Assert.Contains ("ShotCount \"9\"", device.Execute ("screen"));
+			device.Execute ("touch ShotButton down 50 50");
+			device.Execute ("frames 2");
+			device.Execute ("touch ShotButton up 50 50");
+			device.Execute ("frames 30");
+			Assert.Contains ("ShotCount \"8\"", device.Execute ("screen"));
+			Hold (device, Right, 30);
+			Assert.True (hero.FinishLevel);
+			device.Quit ();
+		}
+
+		[Fact]
+		public void AMagnetPullsTheHeroAlongItsFieldAndDestroysIt ()
+		{
+			Device device = Start ();
+			((MouseApp)device.App).Packages [1].Enabled = true;
+			GameView view = Play (device, 1, 0);
+
+			Hold (device, Down, 9);
+			string shown = Hold (device, Right, 51);
+			device.Execute ("frames 20");
+
+			Assert.Contains ("MagnetTrack", shown);
+			Assert.True (view.hero.magnetAttraction);
+			Assert.True (view.hero.Destroyed);
+			Assert.Equal (7, view.hero.PosCol);
+			device.Quit ();
+		}
+	}
+}
