@@ -25,16 +25,7 @@ public class OnlineTests : IDisposable
 		return device.App.Resources.GetString (id);
 	}
 
-	// waits for the background request to come back: text printed (a toast) or on the screen
-	private static string WaitFor (AndroidDevice.Device device, string text)
-	{
-		string output = "";
-		for (int i = 0; i < 50 && !output.Contains (text); i++) {
-			output += device.Execute ("wait 100") + device.Execute ("screen");
-		}
-		return output;
-	}
-
+	// the device runs each command until the request has come back
 	private static string Register (AndroidDevice.Device device, string nick, string email)
 	{
 		device.Execute ("type txtNick " + nick);
@@ -47,7 +38,6 @@ public class OnlineTests : IDisposable
 	{
 		var device = NewDevice ("a");
 		Register (device, "Ann", "ann@mail.example");
-		WaitFor (device, "RegisterSuccess");
 		Assert.IsType<RegisterSuccessActivity> (device.TopActivity);
 		Assert.Contains ("Ann", device.Execute ("screen"));
 		var app = (MouseApp)device.App;
@@ -61,16 +51,13 @@ public class OnlineTests : IDisposable
 	{
 		var first = NewDevice ("a");
 		Register (first, "Ann", "ann@mail.example");
-		WaitFor (first, "RegisterSuccess");
 		first.Quit ();
 
 		var device = NewDevice ("b");
 		Assert.Contains (Text (device, Resource.String.not_valid_email), Register (device, "Bob", "bob@"));
 		Assert.Contains (Text (device, Resource.String.not_valid_nick), Register (device, "Bo#b", "bob@mail.example"));
-		Register (device, "ANN", "bob@mail.example");
-		Assert.Contains (Text (device, Resource.String.duplicate_nick), WaitFor (device, Text (device, Resource.String.duplicate_nick)));
-		Register (device, "Bob", "Ann@mail.example");
-		Assert.Contains (Text (device, Resource.String.duplicate_email), WaitFor (device, Text (device, Resource.String.duplicate_email)));
+		Assert.Contains (Text (device, Resource.String.duplicate_nick), Register (device, "ANN", "bob@mail.example"));
+		Assert.Contains (Text (device, Resource.String.duplicate_email), Register (device, "Bob", "Ann@mail.example"));
 		Assert.IsType<RegisterActivity> (device.TopActivity);
 		Assert.Equal (0, ((MouseApp)device.App).UserId);
 		device.Quit ();
@@ -82,24 +69,20 @@ public class OnlineTests : IDisposable
 	{
 		var device = NewDevice ("b");
 		Register (device, "Bob", "bob@mail.example");
-		WaitFor (device, "RegisterSuccess");
 		((MouseApp)device.App).UpdateRecords (1, 1, 15);
 		device.Execute ("key back");
 		device.Execute ("tap BtnHallOfFame");
 		device.Execute ("tap RefreshButton");
-		WaitFor (device, Text (device, Resource.String.refresh_scores_success));
 		device.Quit ();
 
 		device = NewDevice ("a");
 		Register (device, "Ann", "ann@mail.example");
-		WaitFor (device, "RegisterSuccess");
 		var app = (MouseApp)device.App;
 		app.UpdateRecords (1, 1, 20);
 		app.UpdateRecords (1, 2, 30);
 		device.Execute ("key back");
 		device.Execute ("tap BtnHallOfFame");
-		device.Execute ("tap RefreshButton");
-		WaitFor (device, Text (device, Resource.String.refresh_scores_success));
+		Assert.Contains (Text (device, Resource.String.refresh_scores_success), device.Execute ("tap RefreshButton"));
 
 		Assert.Equal (15, app.Packages [0].Levels.Find (l => l.Number == 1).WorldRecord);
 		Assert.Equal (1, app.UserPosition);
@@ -109,8 +92,7 @@ public class OnlineTests : IDisposable
 
 		server.Stop ();
 		server = null;
-		device.Execute ("tap RefreshButton");
-		WaitFor (device, Text (device, Resource.String.no_web_site_connection));
+		Assert.Contains (Text (device, Resource.String.no_web_site_connection), device.Execute ("tap RefreshButton"));
 		Assert.Equal (screen, device.Execute ("screen"));
 		device.Quit ();
 	}

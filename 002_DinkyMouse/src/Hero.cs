@@ -20,6 +20,7 @@ namespace DinkyMouse
 		private Explosion destroyExplosion;
 
 		private int animFrame;
+		private int animFrames;
 		private float animStartDiffX;
 		private float animStartDiffY;
 		private float animEndDiffX;
@@ -84,6 +85,7 @@ namespace DinkyMouse
 
 			Speed = speed != null ? (float)speed : gameArea.CellStepX;
 			FrameSpeed = Speed / ANIM_FRAMES;
+			animFrames = Math.Max(1, (int)Math.Round(gameArea.CellStepX / FrameSpeed));
 
 			RestartLevel(gameArea);
 		}
@@ -229,7 +231,7 @@ namespace DinkyMouse
 		public void UpdateAnimation(GameArea gameArea, GameView view)
 		{
 			animFrame++;
-			float progress = Math.Min(1f, animFrame * FrameSpeed / gameArea.CellStepX);
+			float progress = Math.Min(1f, (float)animFrame / animFrames);
 
 			if (gameArea.ScrollArea)
 			{

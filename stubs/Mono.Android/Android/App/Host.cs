@@ -236,6 +236,9 @@ namespace Android.App
 			activity.PerformResume ();
 			if (previous != null && previous.state == Activity.State.Paused)
 				previous.PerformStop ();
+			ActivityAttribute attribute = previous == null ? null : previous.GetType ().GetCustomAttribute<ActivityAttribute> (false);
+			if (attribute != null && attribute.NoHistory)
+				Finish (previous);
 		}
 
 		internal void Finish (Activity activity)
