@@ -59,6 +59,7 @@ namespace DinkyMouse
 							Package package = new Package();
 							package.Number = Numbers.GetInt(datas[0]);
 							package.Name = datas[1];
+							package.Free = datas[2] == "F";
 							package.Enabled = false;
 							if (app != null)
 							{                               

@@ -222,6 +222,12 @@ namespace AndroidDevice
 		{
 			if (view == null || view.Visibility != ViewStates.Visible)
 				return;
+			if (view is TableRow) {
+				List<string> cells = new List<string> ();
+				Collect (view, cells);
+				host.Print (new string (' ', 2 * depth) + "row: " + string.Join (" ", cells));
+				return;
+			}
 			string line = Describe (view);
 			if (line != null) {
 				host.Print (new string (' ', 2 * depth) + line);

@@ -98,6 +98,7 @@ namespace OpenTK.Platform.Android
 					view.OnUpdateFrame (new FrameEventArgs ());
 					view.OnRenderFrame (new FrameEventArgs ());
 					framesRendered++;
+					global::Android.App.Host.Current.RunFor (0);
 				}
 			}
 			return "frames: " + framesRendered + "; last frame: " + GL.LastFrame;
