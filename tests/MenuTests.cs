@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 
 using AndroidDevice;
 using DinkyMouse;
@@ -105,6 +106,23 @@ namespace Tests
 			Assert.Equal (42, restored [won].UserRecord);
 			Assert.True (restored [won + 1].Enabled);
 			again.Quit ();
+		}
+
+		[Fact]
+		public void WinningThePackagesLastLevelUnlocksTheNextPackage ()
+		{
+			Device device = Start (NewDataDir ());
+			MouseApp app = (MouseApp)device.App;
+			var levels = app.Packages [0].Levels;
+			int last = levels.FindIndex (l => l.Number == levels.Max (m => m.Number));
+			levels [last].Enabled = true;
+
+			Play (device, last);
+			app.gameView.ShowFinishLevelDialog (30, "success");
+
+			Assert.Equal (Text (device, Resource.String.unlocked_next_package), app.UnlockInformation);
+			Assert.True (app.Packages [1].Enabled);
+			device.Quit ();
 		}
 	}
 }
