@@ -193,12 +193,7 @@ namespace DinkyMouse
 				{
 					exitButton.Click += (object sender, System.EventArgs e) => 
 					{
-						app.gameView.InProgress = false;
-						var activityLevelMenu = new Intent(this, typeof(LevelMenuActivity));
-						activityLevelMenu.PutExtra("CanSlideActivity", false);
-						app.StartActivityFromGame = true; 
-						StartActivity(activityLevelMenu);
-						Finish();
+						this.ExitToLevelMenu();
 					};
 				}
 
@@ -238,6 +233,16 @@ namespace DinkyMouse
 				this.pauseLayout.Visibility = ViewStates.Gone;
 			});
 
+		}
+
+		public void ExitToLevelMenu()
+		{
+			app.gameView.InProgress = false;
+			var activityLevelMenu = new Intent(this, typeof(LevelMenuActivity));
+			activityLevelMenu.PutExtra("CanSlideActivity", false);
+			app.StartActivityFromGame = true; 
+			StartActivity(activityLevelMenu);
+			Finish();
 		}
 
 		private void HidePauseView()

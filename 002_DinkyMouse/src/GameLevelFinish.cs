@@ -1,6 +1,5 @@
 using System.Linq;
 using Android.App;
-using Android.Content;
 using Android.Views;
 using Android.Widget;
 
@@ -48,12 +47,7 @@ namespace DinkyMouse
 
 			dialog.FindViewById<Button> (Resource.Id.MenuButton).Click += (sender, e) => {
 				dialog.Dismiss ();
-				app.gameView.InProgress = false;
-				var activityLevelMenu = new Intent (activity, typeof(LevelMenuActivity));
-				activityLevelMenu.PutExtra ("CanSlideActivity", false);
-				app.StartActivityFromGame = true;
-				activity.StartActivity (activityLevelMenu);
-				activity.Finish ();
+				activity.ExitToLevelMenu ();
 			};
 
 			activity.ShowAdBuddiz (false);
