@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using DinkyMouse;
 using Xunit;
 
@@ -94,6 +95,34 @@ public class OnlineTests : IDisposable
 		server = null;
 		Assert.Contains (Text (device, Resource.String.no_web_site_connection), device.Execute ("tap RefreshButton"));
 		Assert.Equal (screen, device.Execute ("screen"));
+		device.Quit ();
+	}
+
+	// the shop's last row is the bonus for the 10 best players
+	[Fact]
+	public void TheTenBestBonusOnlyToastsUntilRefreshRanksThePlayerThenOpensEveryLevelForGood ()
+	{
+		var device = NewDevice ("a");
+		Register (device, "Ann", "ann@mail.example");
+		var app = (MouseApp)device.App;
+		app.UpdateRecords (1, 1, 20);
+		device.Execute ("key back");
+		device.Execute ("tap BtnShop");
+		Assert.Contains (Text (device, Resource.String.option_only_for_10_best_players), device.Execute ("item ProductsListView 3"));
+		Assert.False (app.UnlockAllBonus);
+
+		device.Execute ("key back");
+		device.Execute ("tap BtnHallOfFame");
+		device.Execute ("tap RefreshButton");
+		device.Execute ("key back");
+		device.Execute ("tap BtnShop");
+		Assert.Contains (Text (device, Resource.String.all_levels_for_free), device.Execute ("screen"));
+		device.Execute ("item ProductsListView 3");
+		Assert.Equal (3, device.Execute ("screen").Split (Text (device, Resource.String.used)).Length);
+		device.Quit ();
+
+		device = NewDevice ("a");
+		Assert.All (((MouseApp)device.App).Packages.SelectMany (p => p.Levels), l => Assert.True (l.Enabled));
 		device.Quit ();
 	}
 

@@ -65,6 +65,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EveryStartAsksTheStoreSoHandEditedPreferencesAreSetBack ()
+		{
+			string dir = NewDataDir ();
+			Device device = new Device (dir);
+			MouseApp app = (MouseApp)device.App;
+			app.SaveDataToPreferences ("Ads", false);
+			app.SaveDataToPreferences ("UnlockAll", true);
+			app.SaveDataToPreferences ("PurchaseCheckCounter", 7);
+			device.Quit ();
+
+			device = new Device (dir);
+			app = (MouseApp)device.App;
+			Assert.True (app.Ads);
+			Assert.False (app.UnlockAll);
+			Assert.True (MouseApp.sharedPreferences.GetBoolean ("Ads", false));
+			Assert.Contains (app.Packages.SelectMany (p => p.Levels), l => !l.Enabled);
+			device.Quit ();
+		}
+
+		[Fact]
 		public void PaidPurchaseTurnsAdsOffAndShowsPurchased ()
 		{
 			Billing.Store = new PaidStore ();

@@ -135,7 +135,6 @@ namespace DinkyMouse
 			SoundFX = sharedPreferences.GetBoolean ("SoundFX", true);
 			Ads = sharedPreferences.GetBoolean ("Ads", true);
 			AdsShowCounter = sharedPreferences.GetInt ("AdsShowCounter", 1);
-			PurchaseCheckCounter = sharedPreferences.GetInt ("PurchaseCheckCounter", 0);
 
 
 			UnlockAll = sharedPreferences.GetBoolean ("UnlockAll", false);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 using Android.App;
@@ -15,6 +16,12 @@ namespace DinkyMouse
 		public const string ProductNoAds = "no_ads";
 		public const string ProductAllLevels = "all_levels";
 
+		// the bonus rows after the products: all levels for free on the first day of the month, or for the 10 best players
+		public static readonly int[] BonusOptions = {
+			Resource.String.option_only_first_day_of_month,
+			Resource.String.option_only_for_10_best_players
+		};
+
 		protected override void OnCreate (Bundle bundle)
 		{
 			base.OnCreate (bundle);
@@ -25,6 +32,11 @@ namespace DinkyMouse
 			ListView productsListView = FindViewById<ListView> (Resource.Id.ProductsListView);
 			productsListView.Adapter = new ShopListAdapter (this, products);
 			productsListView.ItemClick += (sender, e) => {
+				if (e.Position >= products.Count) {
+					TakeBonus (e.Position - products.Count);
+					productsListView.Adapter = new ShopListAdapter (this, products);
+					return;
+				}
 				Product product = products [e.Position];
 				if (Billing.Store.IsOwned (product.Id)) {
 					return;
@@ -38,6 +50,28 @@ namespace DinkyMouse
 					Toast.MakeText (this, result.Message, ToastLength.Long).Show ();
 				}
 			};
+		}
+
+		public static bool BonusAvailable (MouseApp app, int option)
+		{
+			if (option == 0) {
+				return DateTime.Today.Day == 1;
+			}
+			return app.UserPosition >= 1 && app.UserPosition <= 10;
+		}
+
+		private void TakeBonus (int option)
+		{
+			if (app.UnlockAllBonus) {
+				return;
+			}
+			if (BonusAvailable (app, option)) {
+				app.SaveDataToPreferences ("UnlockAllBonus", true);
+				app.UnlockAllBonus = true;
+				app.RestoreAllPackages ();
+			} else {
+				Toast.MakeText (this, BonusOptions [option], ToastLength.Long).Show ();
+			}
 		}
 
 		// store purchases -> preferences read by MouseApp and AssetReader; works only through activity (called on a new ShopActivity)
