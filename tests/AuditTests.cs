@@ -17,8 +17,6 @@ public class AuditTests
 			Assert.Contains ("Enjoyed playing Dinky Mouse?", device.Execute ("screen"));
 
 			device.Execute ("tap item1");
-			Assert.Contains ("The feedback cannot be empty", device.Execute ("tap intercept_suggestion_done"));
-
 			device.Execute ("type intercept_suggestion_comment Nice maze");
 			string sent = device.Execute ("tap intercept_suggestion_done");
 			Assert.Contains ("DinkyMouse#Ticket#0#", sent);

@@ -140,7 +140,9 @@ namespace Tests
 		public void AMagnetPullsTheHeroAlongItsFieldAndDestroysIt ()
 		{
 			Device device = Start ();
-			((MouseApp)device.App).Packages [1].Enabled = true;
+			foreach (Level level in ((MouseApp)device.App).Packages [0].Levels) {
+				((MouseApp)device.App).UpdateRecords (1, level.Number, 30);
+			}
 			GameView view = Play (device, 1, 0);
 
 			Hold (device, Down, 9);

@@ -115,7 +115,11 @@ namespace Tests
 			MouseApp app = (MouseApp)device.App;
 			var levels = app.Packages [0].Levels;
 			int last = levels.FindIndex (l => l.Number == levels.Max (m => m.Number));
-			levels [last].Enabled = true;
+			foreach (Level level in levels.Where (l => l != levels [last])) {
+				app.UpdateRecords (1, level.Number, 30);
+			}
+			Assert.True (levels [last].Enabled);
+			Assert.False (app.Packages [1].Enabled);
 
 			Play (device, last);
 			app.gameView.ShowFinishLevelDialog (30, "success");

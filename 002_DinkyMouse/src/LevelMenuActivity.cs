@@ -42,5 +42,5 @@ namespace DinkyMouse
 		{
 			loader.Visibility = ViewStates.Gone;
 		}
-	}
-}
+	} //END CLASS
+} //END NAMESPACE

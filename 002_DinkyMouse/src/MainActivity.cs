@@ -31,5 +31,5 @@ namespace DinkyMouse
 				RunActivity (typeof(RegisterActivity));
 			}
 		}
-	}
-}
+	} //END CLASS
+} //END NAMESPACE

@@ -29,5 +29,5 @@ namespace DinkyMouse
 				}
 			};
 		}
-	}
-}
+	} //END CLASS
+} //END NAMESPACE

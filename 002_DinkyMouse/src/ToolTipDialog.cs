@@ -6,18 +6,19 @@ namespace DinkyMouse
 {
 	public static class ToolTipDialog
 	{
+		// hints on the objects that each of levels 1-4 holds
 		private static readonly int[][] texts = {
-			new int[] { Resource.String.tool_tip_1_1, Resource.String.tool_tip_1_2, Resource.String.tool_tip_1_3 },
+			new int[] { Resource.String.tool_tip_1_1, Resource.String.tool_tip_1_2 },
 			new int[] { Resource.String.tool_tip_2_1, Resource.String.tool_tip_2_2, Resource.String.tool_tip_2_3 },
 			new int[] { Resource.String.tool_tip_3_1, Resource.String.tool_tip_3_2 },
 			new int[] { Resource.String.tool_tip_4_1, Resource.String.tool_tip_4_2 }
 		};
 
 		private static readonly int[][] images = {
-			new int[] { Resource.Drawable.ToolTipCheese, Resource.Drawable.ToolTipBox, Resource.Drawable.ToolTipKey },
-			new int[] { Resource.Drawable.ToolTipTeleport, Resource.Drawable.ToolTipMagnet, Resource.Drawable.ToolTipBomb },
-			new int[] { Resource.Drawable.ToolTipBullet, Resource.Drawable.ToolTipShot },
-			new int[] { Resource.Drawable.ToolTipBoxToDestroy, Resource.Drawable.ToolTipEnemies }
+			new int[] { Resource.Drawable.ToolTipCheese, Resource.Drawable.ToolTipEnemies },
+			new int[] { Resource.Drawable.ToolTipKey, Resource.Drawable.ToolTipBox, Resource.Drawable.ToolTipShot },
+			new int[] { Resource.Drawable.ToolTipTeleport, Resource.Drawable.ToolTipBomb },
+			new int[] { Resource.Drawable.ToolTipBullet, Resource.Drawable.ToolTipBox }
 		};
 
 		private static readonly int[] textViews = { Resource.Id.ToolTipText1, Resource.Id.ToolTipText2, Resource.Id.ToolTipText3 };

@@ -119,7 +119,7 @@ namespace AndroidDevice
 			}
 		}
 
-		// The visible view with that id name: in the open dialog first, then on the top activity.
+		// The visible view with that id name: in the open dialog, which takes every touch, else on the top activity.
 		View Find (string idName)
 		{
 			int id;
@@ -130,10 +130,10 @@ namespace AndroidDevice
 				return null;
 			}
 			Dialog dialog = host.OpenDialog;
-			View root = host.Top == null ? null : host.Top.ContentView;
-			View found = (dialog == null ? null : FindVisible (dialog.content, id)) ?? FindVisible (root, id);
+			View root = dialog != null ? dialog.content : host.Top == null ? null : host.Top.ContentView;
+			View found = FindVisible (root, id);
 			if (found == null) {
-				bool hidden = (dialog != null && dialog.FindViewById (id) != null) || (host.Top != null && host.Top.FindViewById (id) != null);
+				bool hidden = dialog != null ? dialog.FindViewById (id) != null : host.Top != null && host.Top.FindViewById (id) != null;
 				host.Print ("error: " + idName + (hidden ? " is not visible" : " is not on the screen"));
 			}
 			return found;

@@ -10,7 +10,6 @@ namespace Android.App
 	{
 		internal bool cancelable = true;
 		internal View content;
-		Window window;
 
 		public Dialog (Context context)
 			: this (context, 0)
@@ -25,10 +24,6 @@ namespace Android.App
 		public Context Context { get; private set; }
 
 		public bool IsShowing { get; private set; }
-
-		public Window Window {
-			get { return window ?? (window = new Window ()); }
-		}
 
 		public event EventHandler DismissEvent;
 
@@ -187,47 +182,15 @@ namespace Android.App
 				return SetButton ("positive", Text (textId), handler);
 			}
 
-			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler)
-			{
-				return SetButton ("positive", text, handler);
-			}
-
 			public Builder SetNegativeButton (int textId, EventHandler<DialogClickEventArgs> handler)
 			{
 				return SetButton ("negative", Text (textId), handler);
-			}
-
-			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler)
-			{
-				return SetButton ("negative", text, handler);
-			}
-
-			public Builder SetNeutralButton (int textId, EventHandler<DialogClickEventArgs> handler)
-			{
-				return SetButton ("neutral", Text (textId), handler);
-			}
-
-			public Builder SetNeutralButton (string text, EventHandler<DialogClickEventArgs> handler)
-			{
-				return SetButton ("neutral", text, handler);
 			}
 
 			public Builder SetItems (string[] items, EventHandler<DialogClickEventArgs> handler)
 			{
 				dialog.items = items;
 				dialog.itemsHandler = handler;
-				return this;
-			}
-
-			public Builder SetView (View view)
-			{
-				dialog.SetContentView (view);
-				return this;
-			}
-
-			public Builder SetCancelable (bool cancelable)
-			{
-				dialog.SetCancelable (cancelable);
 				return this;
 			}
 

@@ -108,11 +108,8 @@ namespace Android.Content
 		public ComponentName (string pkg, string cls)
 		{
 			PackageName = pkg;
-			ClassName = cls;
 		}
 
 		public string PackageName { get; private set; }
-
-		public string ClassName { get; private set; }
 	}
 }

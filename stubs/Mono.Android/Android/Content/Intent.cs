@@ -116,11 +116,6 @@ namespace Android.Content
 			return Get (name, defaultValue);
 		}
 
-		public string GetStringExtra (string name)
-		{
-			return Get<string> (name, null);
-		}
-
 		// "action=... categories=... type=... extras={...}" as the device prints it.
 		internal string Describe ()
 		{

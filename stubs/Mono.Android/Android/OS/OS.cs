@@ -20,10 +20,6 @@ namespace Android.OS
 	{
 		protected abstract Java.Lang.Object DoInBackground (params Java.Lang.Object[] native_parms);
 
-		protected virtual void OnPreExecute ()
-		{
-		}
-
 		protected virtual void OnPostExecute (Java.Lang.Object result)
 		{
 		}
@@ -31,7 +27,6 @@ namespace Android.OS
 		public AsyncTask Execute (params Java.Lang.Object[] @params)
 		{
 			Host host = Host.Current;
-			OnPreExecute ();
 			host.BackgroundStarted ();
 			new Thread (() => {
 				try {

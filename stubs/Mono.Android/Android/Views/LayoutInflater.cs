@@ -54,8 +54,6 @@ namespace Android.Views
 			ImageView image = view as ImageView;
 			if (image != null && (value = Attr (element, "src")) != null)
 				image.SetImageResource (Drawable (value));
-			if ((value = Attr (element, "background")) != null)
-				view.backgroundResource = Drawable (value);
 			if ((value = Attr (element, "visibility")) != null)
 				view.Visibility = value == "gone" ? ViewStates.Gone : value == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
 			CheckBox check = view as CheckBox;

@@ -12,7 +12,6 @@ namespace Android.Views
 	{
 		internal Activity owner;          // set on an activity's content root
 		internal string layoutName;       // set on the root of an inflated layout
-		internal int backgroundResource;
 		bool attachedShown;
 
 		public View (Context context)

@@ -45,12 +45,9 @@ namespace Android.Views
 		public KeyEvent (KeyEventActions action, Keycode code)
 		{
 			Action = action;
-			KeyCode = code;
 		}
 
 		public KeyEventActions Action { get; private set; }
-
-		public Keycode KeyCode { get; private set; }
 	}
 
 	public partial class MotionEvent : Java.Lang.Object

@@ -103,8 +103,6 @@ namespace Android.Widget
 		public enum BufferType
 		{
 			Normal = 0,
-			Spannable = 1,
-			Editable = 2,
 		}
 	}
 
@@ -210,26 +208,17 @@ namespace Android.Widget
 		internal void PerformItemClick (View view, int position, long id)
 		{
 			if (ItemClick != null)
-				ItemClick (this, new ItemClickEventArgs (this, view, position, id));
+				ItemClick (this, new ItemClickEventArgs (position));
 		}
 
 		public partial class ItemClickEventArgs : EventArgs
 		{
-			public ItemClickEventArgs (AdapterView parent, View view, int position, long id)
+			public ItemClickEventArgs (int position)
 			{
-				Parent = parent;
-				View = view;
 				Position = position;
-				Id = id;
 			}
 
-			public AdapterView Parent { get; private set; }
-
-			public View View { get; private set; }
-
 			public int Position { get; private set; }
-
-			public long Id { get; private set; }
 		}
 	}
 

@@ -5,10 +5,7 @@ namespace OpenTK.Graphics
 	{
 		public ColorFormat (int bpp)
 		{
-			BitsPerPixel = bpp;
 		}
-
-		public int BitsPerPixel { get; private set; }
 	}
 
 	public partial class GraphicsMode
