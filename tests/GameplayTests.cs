@@ -137,6 +137,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void LevelTwoOpensHintsOnItsKeyAndDoor ()
+		{
+			Device device = Start ();
+			device.Execute ("tap BtnPlayGame");
+			device.Execute ("item PackageListView 0");
+			device.Execute ("item LevelListView 1");
+			string tip = device.Execute ("frames 10") + device.Execute ("screen");
+			Assert.Contains ("dialog: (ToolTipDialog)", tip);
+			Assert.Contains ("image=ToolTipKey", tip);
+			Assert.Contains (Text (device, Resource.String.tool_tip_2_1), tip);
+			device.Quit ();
+		}
+
+		[Fact]
 		public void AMagnetPullsTheHeroAlongItsFieldAndDestroysIt ()
 		{
 			Device device = Start ();
