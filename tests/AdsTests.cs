@@ -5,26 +5,13 @@ using AndroidDevice;
 using AppStore;
 using DinkyMouse;
 using Xunit;
+using static Tests.TestDevice;
 
 namespace Tests
 {
 	// Ads (issue 9): AdBuddiz through the JNI binding to the fallback full-screen ad, and the banners, through the device.
 	public class AdsTests
 	{
-		static Device Start (string dir)
-		{
-			Device device = new Device (dir);
-			if (device.TopActivity is RegisterActivity) {
-				device.Execute ("key back");
-			}
-			return device;
-		}
-
-		static string NewDataDir ()
-		{
-			return Path.Combine (Path.GetTempPath (), "dm-ads-" + Guid.NewGuid ().ToString ("N"));
-		}
-
 		[Fact]
 		public void EveryThirdTurnAdBuddizHasNoAdsSoTheFallbackFullScreenAdShowsAndBackClosesIt ()
 		{

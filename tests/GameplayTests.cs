@@ -4,6 +4,7 @@ using System.IO;
 using AndroidDevice;
 using DinkyMouse;
 using Xunit;
+using static Tests.TestDevice;
 
 namespace Tests
 {
@@ -11,15 +12,6 @@ namespace Tests
 	public class GameplayTests
 	{
 		const string Left = "20 75", Right = "130 75", Up = "75 20", Down = "75 130";
-
-		static Device Start ()
-		{
-			Device device = new Device (Path.Combine (Path.GetTempPath (), "dm-gameplay-" + Guid.NewGuid ().ToString ("N")));
-			if (device.TopActivity is RegisterActivity) {
-				device.Execute ("key back");
-			}
-			return device;
-		}
 
 		// starts level index of package, with the level ready and no tool tip open
 		static GameView Play (Device device, int package, int index)
@@ -40,11 +32,6 @@ namespace Tests
 			string shown = device.Execute ("frames " + frames);
 			device.Execute ("touch PadButton up " + direction);
 			return shown + device.Execute ("frames 6");
-		}
-
-		static string Text (Device device, int id)
-		{
-			return device.App.Resources.GetString (id);
 		}
 
 		[Fact]

@@ -5,31 +5,13 @@ using System.Linq;
 using AndroidDevice;
 using DinkyMouse;
 using Xunit;
+using static Tests.TestDevice;
 
 namespace Tests
 {
 	// Package and level menus, the level finish dialog and the records it keeps, through the device.
 	public class MenuTests
 	{
-		static string NewDataDir ()
-		{
-			return Path.Combine (Path.GetTempPath (), "dm-menus-" + Guid.NewGuid ().ToString ("N"));
-		}
-
-		static Device Start (string dir)
-		{
-			Device device = new Device (dir);
-			if (device.TopActivity is RegisterActivity) {
-				device.Execute ("key back");
-			}
-			return device;
-		}
-
-		static string Text (Device device, int id)
-		{
-			return device.App.Resources.GetString (id);
-		}
-
 		// opens the level menu of the first package and starts level index, with the level ready and no tool tip open
 		static void Play (Device device, int index)
 		{

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using DinkyMouse;
 using Xunit;
+using static Tests.TestDevice;
 
 // Registration and scores refresh through the device, with the scores server stand-in started on the port the app's setting names.
 public class OnlineTests : IDisposable
@@ -19,11 +20,6 @@ public class OnlineTests : IDisposable
 			server = started;
 		}
 		return device;
-	}
-
-	private static string Text (AndroidDevice.Device device, int id)
-	{
-		return device.App.Resources.GetString (id);
 	}
 
 	// the device runs each command until the request has come back

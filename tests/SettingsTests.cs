@@ -6,16 +6,12 @@ using Android.Widget;
 using AndroidDevice;
 using DinkyMouse;
 using Xunit;
+using static Tests.TestDevice;
 
 namespace Tests
 {
 	public class SettingsTests
 	{
-		static string NewDataDir ()
-		{
-			return Path.Combine (Path.GetTempPath (), "dm-settings-" + Guid.NewGuid ().ToString ("N"));
-		}
-
 		[Fact]
 		public void MusicOffPersistsAcrossRestart ()
 		{

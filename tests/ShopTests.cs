@@ -7,6 +7,7 @@ using AndroidDevice;
 using AppStore;
 using DinkyMouse;
 using Xunit;
+using static Tests.TestDevice;
 
 namespace Tests
 {
@@ -34,11 +35,6 @@ namespace Tests
 
 	public class ShopTests : IDisposable
 	{
-		static string NewDataDir ()
-		{
-			return Path.Combine (Path.GetTempPath (), "dm-shop-" + Guid.NewGuid ().ToString ("N"));
-		}
-
 		public void Dispose ()
 		{
 			Billing.Store = new UnpaidStore ();

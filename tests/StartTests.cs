@@ -5,16 +5,12 @@ using System.IO;
 using AndroidDevice;
 using DinkyMouse;
 using Xunit;
+using static Tests.TestDevice;
 
 namespace Tests
 {
 	public class StartTests
 	{
-		static string NewDataDir ()
-		{
-			return Path.Combine (Path.GetTempPath (), "dm-start-" + Guid.NewGuid ().ToString ("N"));
-		}
-
 		[Fact]
 		public void StartShowsTheMainMenuAndBackOnItLeavesTheApp ()
 		{

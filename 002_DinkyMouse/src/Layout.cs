@@ -10,30 +10,27 @@ namespace DinkyMouse
 		public static void ShowAds (BaseActivity activity, bool ads)
 		{
 			ViewGroup adsLayout = activity.FindViewById<ViewGroup> (Resource.Id.AdsLayout);
-			if (adsLayout == null) {
-				return;
-			}
-
-			if (ads) {
-				adsLayout.Visibility = ViewStates.Visible;
-				MobFoxHelper.ShowBanner (adsLayout);
-			} else {
-				adsLayout.Visibility = ViewStates.Gone;
-			}
+			ShowBanner (adsLayout, adsLayout, ads);
 		}
 
 		public static void ShowAdsInGame (GameActivity activity, bool ads)
 		{
 			ViewGroup adsLinearLayout = activity.FindViewById<ViewGroup> (Resource.Id.AdsLinearLayout);
-			if (adsLinearLayout == null) {
+			ShowBanner (adsLinearLayout, adsLinearLayout == null ? null : adsLinearLayout.FindViewById<ViewGroup> (Resource.Id.AdsView), ads);
+		}
+
+		// shows the layout with a banner in bannerParent, or hides it without ads
+		private static void ShowBanner (ViewGroup layout, ViewGroup bannerParent, bool ads)
+		{
+			if (layout == null) {
 				return;
 			}
 
 			if (ads) {
-				adsLinearLayout.Visibility = ViewStates.Visible;
-				MobFoxHelper.ShowBanner (adsLinearLayout.FindViewById<ViewGroup> (Resource.Id.AdsView));
+				layout.Visibility = ViewStates.Visible;
+				MobFoxHelper.ShowBanner (bannerParent);
 			} else {
-				adsLinearLayout.Visibility = ViewStates.Gone;
+				layout.Visibility = ViewStates.Gone;
 			}
 		}
 
