@@ -137,6 +137,29 @@ namespace Tests
 			device.Quit ();
 		}
 
+		// GameObject.Move: a patroller running left still holds the cell it leaves (its column + 1), not the one it enters
+		[Fact]
+		public void ABoxMovesDownBesideAPatrollerRunningLeftOnlyOffTheCellItLeaves ()
+		{
+			Device device = Start ();
+			GameView view = Play (device, 0, 0);
+			string[] cells = new string [496];
+			for (int i = 0; i < cells.Length; i++) {
+				cells [i] = "0";
+			}
+			cells [16 * 2 + 4] = cells [16 * 2 + 6] = "3";
+			cells [16 * 3 + 5] = "16;5-1";
+			GameArea area = new GameArea (new GameLevel (cells), view, 16, 31, view.gameResolution);
+			Func<int, bool> pushDown = col => area.Boxes.Find (b => b.col == col).Move (false, DinkyMouse.GC.actionDown,
+				area.Walls, area.Boxes, area.BoxTargets, area.BoxSlides, area.Bombs, area.Guns, area.Cheeses, area.Shots, area.Teleports,
+				area.Doors, area.Keys, area.Cannons, area.CannonsWithShots, view.cannonShots, view.bullets, area.Magnets, area, view, view.SOUND_BOX_MOVE);
+
+			Assert.Equal ((int)BlondeMouseAction.RunLeft, area.Enemies [0].Action);
+			Assert.True (pushDown (4));
+			Assert.False (pushDown (6));
+			device.Quit ();
+		}
+
 		[Fact]
 		public void AMagnetPullsTheHeroAlongItsFieldAndDestroysIt ()
 		{

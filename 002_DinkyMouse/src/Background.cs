@@ -75,8 +75,9 @@ namespace DinkyMouse
             GL.Translate(BGScrollX, BGScrollY, 0);
 
             DrawTexture();
-            GL.PopMatrix();
             GL.LoadIdentity();
+            GL.MatrixMode(All.Modelview);
+            GL.PopMatrix();
         }
 
     }

@@ -262,7 +262,7 @@ namespace DinkyMouse
                 //проверка пули чужой пушки
                 if (!stop) stop = gameArea.Cannons.Find(w => w.visible && w.col != cannon.col && w.row != cannon.row
                     && w.bulletCol == current_col 
-                    && (cannon.bulletRow <= w.row && cannon.bulletRow >= w.bulletRow)) != null;
+                    && (cannon.bulletRow <= System.Math.Max(w.row, w.bulletRow) && cannon.bulletRow >= System.Math.Min(w.row, w.bulletRow))) != null;
                 //проверка чужих пуль
                 if (!stop) 
                     stop = gameArea.Cannons.Find(w => w.visible 
@@ -363,7 +363,7 @@ namespace DinkyMouse
                 //проверка пули чужой пушки
                 if (!stop) stop = gameArea.Cannons.Find(w => w.visible && w.col != cannon.col && w.row != cannon.row
                     && w.bulletRow == current_row 
-                    && (cannon.bulletCol >= w.col && cannon.bulletCol <= w.bulletCol)) != null;
+                    && (cannon.bulletCol >= System.Math.Min(w.col, w.bulletCol) && cannon.bulletCol <= System.Math.Max(w.col, w.bulletCol))) != null;
                 //проверка чужих пуль
                 if (!stop) 
                     stop = gameArea.Cannons.Find(w => w.visible 

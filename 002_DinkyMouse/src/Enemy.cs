@@ -180,7 +180,7 @@ namespace DinkyMouse
 			if (Type != 14) {
 				if(arr.Length < 2)
 				{
-					string temp = algorithm + "0-0";
+					string temp = algorithm + "-0";
 					arr = temp.Split('-');
 				}
 				

@@ -518,7 +518,6 @@ namespace DinkyMouse
         public static void AnimateAlphaStart(ref float alpha, float diff, float min) {
             GL.Color4(1.0f, 1.0f, 1.0f, alpha);
 
-            alpha -= diff;
             if (alpha > min)
                 alpha -= diff;
         }

@@ -971,7 +971,7 @@ namespace DinkyMouse
 		
 		public bool IsEmptyField(int col, int row, bool enemyInclude, bool weaponInclude)
 		{
-			if (col < GC.GAME_AREA_COL_ROW_MIN ||  col > ColCount || row < GC.GAME_AREA_COL_ROW_MIN || row > RowCount)
+			if (col < GC.GAME_AREA_COL_ROW_MIN ||  col >= ColCount || row < GC.GAME_AREA_COL_ROW_MIN || row >= RowCount)
 			{
 				return false;
 			}

@@ -456,7 +456,7 @@ namespace DinkyMouse
 							else
                                 //Left
 							{
-								doMove = (inner.PosRow != moveToRow || (moveToCol != inner.PosCol + 1 && col != inner.PosCol - 1));
+								doMove = (inner.PosRow != moveToRow || (moveToCol != inner.PosCol + 1 && col != inner.PosCol + 1));
 							}
 							
 						}

@@ -697,6 +697,7 @@ namespace DinkyMouse
 			if (FramesToHide > 0)
 			{
 				Draw(gameArea, view, Col, Row, ActionDirection, DestroyAtHeroPos, DestroyHero, PlaySound);
+				PlaySound = false;
 				FramesToHide -= 1;
 			}
 

@@ -457,7 +457,7 @@ namespace DinkyMouse
             base.OnLoad(e);
             GL.Enable(All.Texture2D);
             GL.Enable(All.Blend);
-            GL.BlendFunc(All.Zero, All.One);
+            GL.BlendFunc(All.One, All.OneMinusSrcAlpha);
             GL.FrontFace(All.Ccw);
             GL.Enable(All.CullFace);
             GL.CullFace(All.Back);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace DinkyMouse
 {
@@ -14,7 +15,7 @@ namespace DinkyMouse
 		public static double GetDouble(string value)
 		{
 			double result = 0;
-			double.TryParse(value.Replace(".", ","), out result);
+			double.TryParse(value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out result);
 			return result;
 		}
 		
@@ -41,7 +42,7 @@ namespace DinkyMouse
 		public static bool IsDouble(string value)
 		{
 			double number = 0;
-			return double.TryParse(value.Replace(".", ","), out number);
+			return double.TryParse(value.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out number);
 		}
         
 		public static bool IsNumber(string value)

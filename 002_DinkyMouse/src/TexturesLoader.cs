@@ -30,6 +30,7 @@ namespace DinkyMouse
 
         public int[] LoadTexture(Context context, int resourceId, int textureNumber, bool inScaled, All wrap) { 
             Android.Graphics.BitmapFactory.Options opts = getBitmapOptions();
+            opts.InScaled = inScaled;
             using (Bitmap bitmap = BitmapFactory.DecodeResource(context.Resources, resourceId, opts)) {
                 GL.BindTexture(All.Texture2D, textures[textureNumber - 1]);
                 // magnify filter and minify filter

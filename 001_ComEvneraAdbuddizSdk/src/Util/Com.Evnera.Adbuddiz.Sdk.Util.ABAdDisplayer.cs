@@ -77,9 +77,9 @@ namespace Com.Evnera.Adbuddiz.Sdk.Util {
 			try {
 
 				global::Android.Views.View __ret = global::Java.Lang.Object.GetObject<global::Android.Views.View> (JNIEnv.CallStaticObjectMethod  (class_ref, id_showAd_Landroid_app_Activity_Lcom_evnera_adbuddiz_sdk_model_ABAd_Ljava_lang_String_, new JValue (p0), new JValue (p1), new JValue (native_p2)), JniHandleOwnership.TransferLocalRef);
-				JNIEnv.DeleteLocalRef (native_p2);
 				return __ret;
 			} finally {
+				JNIEnv.DeleteLocalRef (native_p2);
 			}
 		}
 
