@@ -175,7 +175,7 @@ namespace AndroidDevice
 				host.Print ("error: " + listName + " has no item " + position);
 				return;
 			}
-			list.PerformItemClick (list.Adapter.GetView (position, null, list), position, list.Adapter.GetItemId (position));
+			list.PerformItemClick (position);
 		}
 
 		void Back ()

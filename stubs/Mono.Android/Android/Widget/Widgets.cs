@@ -205,7 +205,7 @@ namespace Android.Widget
 
 		public event EventHandler<ItemClickEventArgs> ItemClick;
 
-		internal void PerformItemClick (View view, int position, long id)
+		internal void PerformItemClick (int position)
 		{
 			if (ItemClick != null)
 				ItemClick (this, new ItemClickEventArgs (position));
