@@ -19,7 +19,7 @@ namespace Com.Evnera.Adbuddiz.Sdk.Util {
 		/// from the Java PADDING field at run time.
 		/// </summary>
 		[global::Android.Runtime.Register ("PADDING")]
-		public const int Padding = (int) 8;
+		public const int Padding = 8;
 
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {
