@@ -9,7 +9,7 @@ using static Tests.TestDevice;
 
 namespace Tests
 {
-	// Ads (issue 9): AdBuddiz through the JNI binding to the fallback full-screen ad, and the banners, through the device.
+	// Ads: AdBuddiz through the JNI binding to the fallback full-screen ad, and the banners, through the device.
 	public class AdsTests
 	{
 		[Fact]

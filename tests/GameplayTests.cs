@@ -8,7 +8,7 @@ using static Tests.TestDevice;
 
 namespace Tests
 {
-	// Playing levels (issue 4): pad and shot touches drive the hero through GameView as GameActivity creates it.
+	// Playing levels: pad and shot touches drive the hero through GameView as GameActivity creates it.
 	public class GameplayTests
 	{
 		const string Left = "20 75", Right = "130 75", Up = "75 20", Down = "75 130";
