@@ -195,7 +195,7 @@ namespace DinkyMouse
 						MinCol = first <= second ? first : second;
 						MaxCol = second > first ? second : first;
 						directionIndex = first <= second ? 1 : -1;
-						Action = (directionIndex == 1) ? (int)BlondeMouseAction.RunRight : (int)BlondeMouseAction.RunLeft;
+						Action = (directionIndex == 1) ? (int)EnemyAction.RunRight : (int)EnemyAction.RunLeft;
 						if(Type == (int)EnemyType.Shot10TypeHorizontal17)
 						{
 							shotDelay = arr.Length > 2 ? Numbers.GetInt(arr[2]) : 10;
@@ -210,7 +210,7 @@ namespace DinkyMouse
 						MaxRow = area.RowCount - MaxRow;
 
 						directionIndex = first <= second ? 1 : -1;
-						Action = (directionIndex == 1) ? (int)BlondeMouseAction.RunUp : (int)BlondeMouseAction.RunDown;
+						Action = (directionIndex == 1) ? (int)EnemyAction.RunUp : (int)EnemyAction.RunDown;
 						break;
 					}
 				}
@@ -300,11 +300,11 @@ namespace DinkyMouse
 		{
 			//horizontal
 			if (trace [index].Col != trace [next_index].Col) {
-				Action = (trace [index].Col < trace [next_index].Col) ? (int)BlondeMouseAction.RunRight : (int)BlondeMouseAction.RunLeft;
+				Action = (trace [index].Col < trace [next_index].Col) ? (int)EnemyAction.RunRight : (int)EnemyAction.RunLeft;
 			} else {
 				//vertical
 				if (trace [index].Row != trace [next_index].Row) {
-					Action = (trace [index].Row < trace [next_index].Row) ? (int)BlondeMouseAction.RunUp : (int)BlondeMouseAction.RunDown;
+					Action = (trace [index].Row < trace [next_index].Row) ? (int)EnemyAction.RunUp : (int)EnemyAction.RunDown;
 				}
 			}
 		}
@@ -351,16 +351,16 @@ namespace DinkyMouse
 			case 11:
 			case 12:
 				switch (Action) {
-				case (int)BlondeMouseAction.RunDown:
+				case (int)EnemyAction.RunDown:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture3, indices, gameArea, PosX, PosY);
 					break;
-				case (int)BlondeMouseAction.RunLeft:
+				case (int)EnemyAction.RunLeft:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture6, indices, gameArea, PosX, PosY);
 					break;
-				case (int)BlondeMouseAction.RunUp:
+				case (int)EnemyAction.RunUp:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture9, indices, gameArea, PosX, PosY);
 					break;
-				case (int)BlondeMouseAction.RunRight:
+				case (int)EnemyAction.RunRight:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture12, indices, gameArea, PosX, PosY);
 					break;
 				}
@@ -373,16 +373,16 @@ namespace DinkyMouse
 			case 14:
 			case 15:
 				switch (Action) {
-				case (int)BlondeMouseAction.RunDown:
+				case (int)EnemyAction.RunDown:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture2, indices, gameArea, PosX, PosY);
 					break;
-				case (int)BlondeMouseAction.RunLeft:
+				case (int)EnemyAction.RunLeft:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture5, indices, gameArea, PosX, PosY);
 					break;
-				case (int) BlondeMouseAction.RunUp:
+				case (int) EnemyAction.RunUp:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture8, indices, gameArea, PosX, PosY);
 					break;
-				case (int)BlondeMouseAction.RunRight:
+				case (int)EnemyAction.RunRight:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture11, indices, gameArea, PosX, PosY);
 					break;
 				}
@@ -390,16 +390,16 @@ namespace DinkyMouse
 				
 			default:
 				switch (Action) {
-				case (int)BlondeMouseAction.RunDown:
+				case (int)EnemyAction.RunDown:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture1, indices, gameArea, PosX, PosY);
 					break;
-				case (int)BlondeMouseAction.RunLeft:
+				case (int)EnemyAction.RunLeft:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture4, indices, gameArea, PosX, PosY);
 					break;
-				case (int)BlondeMouseAction.RunUp:
+				case (int)EnemyAction.RunUp:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture7, indices, gameArea, PosX, PosY);
 					break;
-				case (int)BlondeMouseAction.RunRight:
+				case (int)EnemyAction.RunRight:
 					GLHelper.DrawEnemyTexture (Textures, TextureNumber, vertices, texture10, indices, gameArea, PosX, PosY);
 					break;
 				}
@@ -583,18 +583,18 @@ namespace DinkyMouse
 			{
 				switch(Action)
 				{
-				case (int)BlondeMouseAction.RunRight:		
-					Action = (int)BlondeMouseAction.RunLeft;	
+				case (int)EnemyAction.RunRight:		
+					Action = (int)EnemyAction.RunLeft;	
 					break;
-				case (int)BlondeMouseAction.RunLeft:					
-					Action = (int)BlondeMouseAction.RunRight;					
+				case (int)EnemyAction.RunLeft:					
+					Action = (int)EnemyAction.RunRight;					
 					break;
 				
-				case (int)BlondeMouseAction.RunDown:					
-					Action = (int)BlondeMouseAction.RunUp;					
+				case (int)EnemyAction.RunDown:					
+					Action = (int)EnemyAction.RunUp;					
 					break;
-				case (int)BlondeMouseAction.RunUp:					
-					Action = (int)BlondeMouseAction.RunDown;					
+				case (int)EnemyAction.RunUp:					
+					Action = (int)EnemyAction.RunDown;					
 					break;
 				}
 				
@@ -606,18 +606,18 @@ namespace DinkyMouse
 		{
 			if (!Locked) {
 				switch (Action) {
-				case (int)BlondeMouseAction.RunLeft:
+				case (int)EnemyAction.RunLeft:
 					PosX -= FrameSpeed;
 					if (PosX < 0)
 						PosX = 0;
 					break;
-				case (int)BlondeMouseAction.RunRight:
+				case (int)EnemyAction.RunRight:
 					PosX += FrameSpeed;
 					break;
-				case (int)BlondeMouseAction.RunDown:
+				case (int)EnemyAction.RunDown:
 					PosY -= FrameSpeed;
 					break;
-				case (int)BlondeMouseAction.RunUp:
+				case (int)EnemyAction.RunUp:
 					PosY += FrameSpeed;
 					break;
 				}
@@ -632,14 +632,14 @@ namespace DinkyMouse
 			float diffPosX = 0;
 			float diffPosY = 0;
 			
-			if(Action == (int)BlondeMouseAction.RunLeft || Action == (int)BlondeMouseAction.RunRight)
+			if(Action == (int)EnemyAction.RunLeft || Action == (int)EnemyAction.RunRight)
 			{
-				diffPosX = (Action == (int)BlondeMouseAction.RunLeft) ? -diffPosMargin : diffPosMargin;
+				diffPosX = (Action == (int)EnemyAction.RunLeft) ? -diffPosMargin : diffPosMargin;
 			}
 			
-			if(Action == (int)BlondeMouseAction.RunUp || Action == (int)BlondeMouseAction.RunDown)
+			if(Action == (int)EnemyAction.RunUp || Action == (int)EnemyAction.RunDown)
 			{
-				diffPosY = (Action == (int)BlondeMouseAction.RunDown) ? -diffPosMargin : diffPosMargin;
+				diffPosY = (Action == (int)EnemyAction.RunDown) ? -diffPosMargin : diffPosMargin;
 			}
 			
 			col = (int)Math.Round((double)((PosX + diffPosX)/ area.CellStepX), 0);
@@ -681,24 +681,24 @@ namespace DinkyMouse
 		{
 			if (Type != (int)EnemyType.MinerCartType14) {
 				switch (Action) {
-				case (int)BlondeMouseAction.RunLeft:
+				case (int)EnemyAction.RunLeft:
 					if ((checkMinMaxCols && PosCol < MinCol) || collision) {
-						Action = (int)BlondeMouseAction.RunRight;
+						Action = (int)EnemyAction.RunRight;
 					}
 					break;
-				case (int)BlondeMouseAction.RunRight:
+				case (int)EnemyAction.RunRight:
 					if ((checkMinMaxCols && PosCol > MaxCol) || collision) {
-						Action = (int)BlondeMouseAction.RunLeft;
+						Action = (int)EnemyAction.RunLeft;
 					}
 					break;
-				case (int)BlondeMouseAction.RunDown:
+				case (int)EnemyAction.RunDown:
 					if ((checkMinMaxRows && PosRow < MinRow) || collision) {
-						Action = (int)BlondeMouseAction.RunUp;
+						Action = (int)EnemyAction.RunUp;
 					}
 					break;
-				case (int)BlondeMouseAction.RunUp:
+				case (int)EnemyAction.RunUp:
 					if ((checkMinMaxRows && PosRow > MaxRow) || collision) {
-						Action = (int)BlondeMouseAction.RunDown;
+						Action = (int)EnemyAction.RunDown;
 					}
 					break;
 				}
@@ -710,10 +710,10 @@ namespace DinkyMouse
 
 			if (CurrFrame == 1 && collision != false) {
 				//check on second side
-				if (Action == (int)BlondeMouseAction.RunLeft || Action == (int)BlondeMouseAction.RunRight) {
+				if (Action == (int)EnemyAction.RunLeft || Action == (int)EnemyAction.RunRight) {
 					Locked = (!area.IsEmptyField(PosCol - 1, PosRow) && !area.IsEmptyField(PosCol + 1, PosRow));
 				} else {
-					if (Action == (int)BlondeMouseAction.RunUp || Action == (int)BlondeMouseAction.RunDown) {
+					if (Action == (int)EnemyAction.RunUp || Action == (int)EnemyAction.RunDown) {
 						Locked = (!area.IsEmptyField(PosCol, PosRow - 1) && !area.IsEmptyField(PosCol, PosRow + 1));
 					}
 				}

@@ -154,7 +154,7 @@ namespace Tests
 				area.Walls, area.Boxes, area.BoxTargets, area.BoxSlides, area.Bombs, area.Guns, area.Cheeses, area.Shots, area.Teleports,
 				area.Doors, area.Keys, area.Cannons, area.CannonsWithShots, view.cannonShots, view.bullets, area.Magnets, area, view, view.SOUND_BOX_MOVE);
 
-			Assert.Equal ((int)BlondeMouseAction.RunLeft, area.Enemies [0].Action);
+			Assert.Equal ((int)EnemyAction.RunLeft, area.Enemies [0].Action);
 			Assert.True (pushDown (4));
 			Assert.False (pushDown (6));
 			device.Quit ();

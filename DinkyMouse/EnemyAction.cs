@@ -1,6 +1,6 @@
 namespace DinkyMouse
 {
-	public enum BlondeMouseAction
+	public enum EnemyAction
 	{
 		RunLeft = 1,
 		RunDown = 2,
