@@ -190,19 +190,19 @@ namespace DinkyMouse
 					
 					switch(Type)
 					{
-					case (int)EnemyType.Shot4TypeHorizontal16:
-					case (int)EnemyType.Shot10TypeHorizontal17:
+					case (int)EnemyType.Horizontal:
+					case (int)EnemyType.WithShots:
 						MinCol = first <= second ? first : second;
 						MaxCol = second > first ? second : first;
 						directionIndex = first <= second ? 1 : -1;
 						Action = (directionIndex == 1) ? (int)EnemyAction.RunRight : (int)EnemyAction.RunLeft;
-						if(Type == (int)EnemyType.Shot10TypeHorizontal17)
+						if(Type == (int)EnemyType.WithShots)
 						{
 							shotDelay = arr.Length > 2 ? Numbers.GetInt(arr[2]) : 10;
 						}
 						break;
 						
-					case (int)EnemyType.Shot4TypeVertical15:
+					case (int)EnemyType.Vertical:
 						MinRow = first >= second ? first : second;
 						MaxRow = second >= first ? first : second;
 
@@ -441,7 +441,7 @@ namespace DinkyMouse
 
 		void PlaySound(GameView view)
 		{
-			if(Type == (int)EnemyType.MinerCartType14)
+			if(Type == (int)EnemyType.Circle)
 			{
 				if(CurrFrame == 1 || CurrFrame == 5)
 				{
@@ -679,7 +679,7 @@ namespace DinkyMouse
 		
 		void CalculateDirection(GameArea area, GameView view, bool collision)
 		{
-			if (Type != (int)EnemyType.MinerCartType14) {
+			if (Type != (int)EnemyType.Circle) {
 				switch (Action) {
 				case (int)EnemyAction.RunLeft:
 					if ((checkMinMaxCols && PosCol < MinCol) || collision) {
@@ -734,7 +734,7 @@ namespace DinkyMouse
 				return;
 			}
 			
-			if(Type == (int)EnemyType.Shot10TypeHorizontal17)
+			if(Type == (int)EnemyType.WithShots)
 			{
 				ShotBullet(area, view, ID);
 			}

@@ -2,9 +2,9 @@ namespace DinkyMouse
 {
 	public enum EnemyType
 	{
-		MinerCartType14 = 14,
-		Shot4TypeVertical15 = 15,
-		Shot4TypeHorizontal16 = 16,
-		Shot10TypeHorizontal17 = 17
+		Circle = 14,
+		Vertical = 15,
+		Horizontal = 16,
+		WithShots = 17
 	}
 }
