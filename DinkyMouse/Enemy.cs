@@ -177,7 +177,7 @@ namespace DinkyMouse
 		{
 			string[] arr = algorithm.Split('-');
 
-			if (Type != 14) {
+			if (Type != (int)EnemyType.Circle) {
 				if(arr.Length < 2)
 				{
 					string temp = algorithm + "-0";

@@ -266,7 +266,7 @@ namespace DinkyMouse
 			slideDirection = 0;
             
 			// Custom Anim.
-			if (type == 19)
+			if (type == GC.objectBoxSlide)
 				animCount = GC.animGlobalCount;
 			
 			texture_type = "";

@@ -150,7 +150,7 @@ namespace DinkyMouse
 			DestroyAtHeroPos = bullet.DestroyAtHeroPos;
 
 			CellSize = bullet.CellSize;
-			ActionDirection = cannonWithShots.direction == 7 ? cannonWithShots.curr_direction : cannonWithShots.direction;
+			ActionDirection = cannonWithShots.direction == Coordinates.DIRECTION_SPIN ? cannonWithShots.curr_direction : cannonWithShots.direction;
 			
 			DiffCol = 0;
 			float diffX = 0F;
@@ -870,8 +870,8 @@ namespace DinkyMouse
 				{
 					int diffX = 0;
 					int diffY = 0;
-					int type = Numbers.IsInt(ar[0]) ? Numbers.GetInt(ar[0]) : 1;
-					string textureType = type == 1 ? ar[0].Replace("\r", "").Replace("\n", "") : "";
+					int type = Numbers.IsInt(ar[0]) ? Numbers.GetInt(ar[0]) : GC.objectWall;
+					string textureType = type == GC.objectWall ? ar[0].Replace("\r", "").Replace("\n", "") : "";
 					
 					int direction = 0;
 					int shotDelay = 0;
@@ -881,16 +881,16 @@ namespace DinkyMouse
 					int[] roateRoad = new int[0];
 					string algorithm = "";
 
-					if (type == 18 && ar.Length == 2)
+					if (type == GC.objectMagnet && ar.Length == 2)
 					{
 						direction = Numbers.GetInt(ar[1]); //цвет замка
 					}
-					else if (type == 10 && ar.Length == 3)
+					else if (type == GC.objectCannon && ar.Length == 3)
 					{
 						direction = Numbers.GetInt(ar[1]); //номер секции
 						rotate = Numbers.GetInt(ar[2]); //ряд
 					}
-					else if (type == 13 && (ar.Length == 4 || ar.Length == 7))
+					else if (type == GC.objectCannonWithShots && (ar.Length == 4 || ar.Length == 7))
 					{
 						direction = Numbers.GetInt(ar[1]);
 						shotDelay = Numbers.GetInt(ar[2]);
@@ -907,12 +907,12 @@ namespace DinkyMouse
 							}
 						}
 					}
-					else if ((type == 8) && ar.Length == 3)
+					else if ((type == GC.objectTeleport) && ar.Length == 3)
 					{
 						diffX = Numbers.GetInt(ar[1]);
 						diffY = Numbers.GetInt(ar[2]);
 					}
-					else if (type == 16 || type == 15 || type == 14 || type == 17)
+					else if (type == GC.objectEnemyHorizontal || type == GC.objectEnemyVertical || type == GC.objectEnemyCircle || type == GC.objectEnemyWithShots)
 					{
 						if (ar.Length == 2)
 						{
