@@ -877,8 +877,8 @@ namespace DinkyMouse
 					int shotDelay = 0;
 					int seriesDelay = 0;
 					int rotate = 0;
-					int roteteDelay = 0;
-					int[] roateRoad = new int[0];
+					int rotateDelay = 0;
+					int[] rotateRoad = new int[0];
 					string algorithm = "";
 
 					if (type == GC.objectMagnet && ar.Length == 2)
@@ -898,12 +898,12 @@ namespace DinkyMouse
 						if (ar.Length == 7)
 						{
 							rotate = Numbers.GetInt(ar[4]);
-							roteteDelay = Numbers.GetInt(ar[5]);
-							var ath = ar[6].Split(new char[] {'-'});
-							roateRoad = new int[ath.Length];
-							for (int i = 0; i < roateRoad.Length; i++)
+							rotateDelay = Numbers.GetInt(ar[5]);
+							var roadParts = ar[6].Split(new char[] {'-'});
+							rotateRoad = new int[roadParts.Length];
+							for (int i = 0; i < rotateRoad.Length; i++)
 							{
-								roateRoad[i] = Numbers.GetInt(ath[i]);
+								rotateRoad[i] = Numbers.GetInt(roadParts[i]);
 							}
 						}
 					}
@@ -920,7 +920,7 @@ namespace DinkyMouse
 						}
 					}
 						
-					objects.Add(new GameLevelObject(type, diffX, diffY, direction, shotDelay, seriesDelay, rotate, roteteDelay, roateRoad, algorithm, textureType));
+					objects.Add(new GameLevelObject(type, diffX, diffY, direction, shotDelay, seriesDelay, rotate, rotateDelay, rotateRoad, algorithm, textureType));
 				}
 			}
 		}
