@@ -868,8 +868,8 @@ namespace DinkyMouse
 				String[] ar = g.Split(new char[] {';'});
 				if (ar.Length > 0) 
 				{
-					int diffX = 0;
-					int diffY = 0;
+					int teleportCol = 0;
+					int teleportRow = 0;
 					int type = Numbers.IsInt(ar[0]) ? Numbers.GetInt(ar[0]) : GC.objectWall;
 					string textureType = type == GC.objectWall ? ar[0].Replace("\r", "").Replace("\n", "") : "";
 					
@@ -909,8 +909,8 @@ namespace DinkyMouse
 					}
 					else if ((type == GC.objectTeleport) && ar.Length == 3)
 					{
-						diffX = Numbers.GetInt(ar[1]);
-						diffY = Numbers.GetInt(ar[2]);
+						teleportCol = Numbers.GetInt(ar[1]);
+						teleportRow = Numbers.GetInt(ar[2]);
 					}
 					else if (type == GC.objectEnemyHorizontal || type == GC.objectEnemyVertical || type == GC.objectEnemyCircle || type == GC.objectEnemyWithShots)
 					{
@@ -920,7 +920,7 @@ namespace DinkyMouse
 						}
 					}
 						
-					objects.Add(new GameLevelObject(type, diffX, diffY, direction, shotDelay, seriesDelay, rotate, rotateDelay, rotateRoad, algorithm, textureType));
+					objects.Add(new GameLevelObject(type, teleportCol, teleportRow, direction, shotDelay, seriesDelay, rotate, rotateDelay, rotateRoad, algorithm, textureType));
 				}
 			}
 		}
