@@ -501,8 +501,8 @@ namespace DinkyMouse
 			}
 			
 			//Result
-			int oldPosX = col;
-			int oldPosY = row;
+			int oldCol = col;
+			int oldRow = row;
 			if (doMove)
 			{
 				col = moveToCol;
@@ -530,8 +530,8 @@ namespace DinkyMouse
 						animFrame = 0;
 					if (animFrame != 0)
 					{
-						col = oldPosX;
-						row = oldPosY;
+						col = oldCol;
+						row = oldRow;
 					}
 				}
 			}
