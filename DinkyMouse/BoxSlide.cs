@@ -28,9 +28,7 @@ namespace DinkyMouse
 		
 		public void Draw(GameArea gameArea)
 		{
-			int dfactor = (int)All.OneMinusSrcAlpha;
-			int sfactor = (int)All.One;
-			GL.BlendFunc((All)sfactor, (All)dfactor);
+			GL.BlendFunc(All.One, All.OneMinusSrcAlpha);
 		
 			DrawTexture(gameArea);
 		}	

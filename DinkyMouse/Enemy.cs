@@ -127,7 +127,7 @@ namespace DinkyMouse
 			texture11 = enemy.texture11;
 			texture12 = enemy.texture12;
 
-			Speed = speed != null ? (float)speed : (float)gameArea.CellStepX;
+			Speed = speed != null ? (float)speed : gameArea.CellStepX;
 
 			Frames = enemy.Frames;
 			RepeatFrame = enemy.RepeatFrame;
@@ -421,9 +421,7 @@ namespace DinkyMouse
 			GL.Scale (ScaleX, ScaleY, 1.0f);
 			GL.Translate (0.0f, 0.0f, 0.0f);
 
-			int dfactor = (int)All.OneMinusSrcAlpha;
-			int sfactor = (int)All.One;
-			GL.BlendFunc ((All)sfactor, (All)dfactor);
+			GL.BlendFunc (All.One, All.OneMinusSrcAlpha);
 			
 			DrawTexture(gameArea);
 			
@@ -445,14 +443,14 @@ namespace DinkyMouse
 			{
 				if(CurrFrame == 1 || CurrFrame == 5)
 				{
-					view.PlaySoundCloseHero((int)view.SOUND_ENEMY_WALK, PosCol, PosRow);
+					view.PlaySoundCloseHero(view.SOUND_ENEMY_WALK, PosCol, PosRow);
 				}
 			}
 			else
 			{
 				if(SoundRepeatFrame == 0)
 				{
-					view.PlaySoundCloseHero((int)view.SOUND_BIRD, PosCol, PosRow);
+					view.PlaySoundCloseHero(view.SOUND_BIRD, PosCol, PosRow);
 				}
 			}
 			SoundRepeatFrame += 1;
@@ -483,7 +481,7 @@ namespace DinkyMouse
 						view.explosionSmall.Draw(area, view, item.PosCol, item.PosRow, 0, false, false, false);
 					}
 					
-					view.PlaySoundCloseHero((int)view.SOUND_ENEMY_SHOT, PosCol, PosRow);
+					view.PlaySoundCloseHero(view.SOUND_ENEMY_SHOT, PosCol, PosRow);
 				}
 			}
 		}

@@ -40,9 +40,7 @@ namespace DinkyMouse
 		
 		public void Draw(GameArea gameArea, GameView view, Hero hero)
 		{
-			int dfactor = (int)All.OneMinusSrcAlpha;
-			int sfactor = (int)All.One;
-			GL.BlendFunc((All)sfactor, (All)dfactor);
+			GL.BlendFunc(All.One, All.OneMinusSrcAlpha);
 		
 			DrawTexture(gameArea, view, hero);
 		}

@@ -35,9 +35,7 @@ namespace DinkyMouse
 
 		public void Draw(GameArea gameArea, GameView view)
 		{
-			int dfactor = (int)All.OneMinusSrcAlpha;
-			int sfactor = (int)All.One;
-			GL.BlendFunc((All)sfactor, (All)dfactor);
+			GL.BlendFunc(All.One, All.OneMinusSrcAlpha);
 
 			if (!view.IsGamePaused())
 			{
