@@ -840,8 +840,8 @@ namespace DinkyMouse
 			}
 			else
 			{
-				int qu = rotateRoad[rotateRoad.Length - 1] != 0 ? rotateRoad.Length : rotateRoad.Length - 1;
-				RotateRoad = new int[qu];
+				int roadLength = rotateRoad[rotateRoad.Length - 1] != 0 ? rotateRoad.Length : rotateRoad.Length - 1;
+				RotateRoad = new int[roadLength];
 				for (int i = 0; i < RotateRoad.Length; i++)
 				{
 					RotateRoad[i] = rotateRoad[i];
