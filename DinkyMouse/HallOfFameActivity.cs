@@ -27,7 +27,7 @@ namespace DinkyMouse
 		private List<Score> GetScores ()
 		{
 			List<Score> scores = new List<Score> ();
-			foreach (string row in Strings.TrimOrEmty (app.GetHallOfFameFromPreferences ()).Split ('^')) {
+			foreach (string row in Strings.TrimOrEmpty (app.GetHallOfFameFromPreferences ()).Split ('^')) {
 				string[] fields = row.Split ('#');
 				if (fields.Length == 4) {
 					scores.Add (new Score (Numbers.GetInt (fields [0]), fields [1], Numbers.GetInt (fields [2]), Numbers.GetInt (fields [3]), fields [1] == app.UserNick));

@@ -229,7 +229,7 @@ namespace DinkyMouse
 		public void UpdatedRecordsInPreferences (string server_data)
 		{
 			bool update = false;
-			string[] data = Strings.TrimOrEmty (server_data).Split ('#');
+			string[] data = Strings.TrimOrEmpty (server_data).Split ('#');
 			for (int i = 0; i < data.Length; i = i + 2) {
 				if ((i + 1) < data.Length) {
 					int level_no = Numbers.GetInt (data [i]);

@@ -40,8 +40,8 @@ namespace DinkyMouse
 		// checks the nick and e-mail, then sends them (account create or update)
 		public static void SendAccount (BaseActivity activity, int request, string nick, string email)
 		{
-			nick = Strings.TrimOrEmty (nick);
-			email = Strings.TrimOrEmty (email);
+			nick = Strings.TrimOrEmpty (nick);
+			email = Strings.TrimOrEmpty (email);
 			int message = 0;
 			if (!Regex.IsMatch (nick, @"^[\p{L}\p{N}_.\-]+$")) {
 				message = Resource.String.not_valid_nick;

@@ -9,7 +9,7 @@ namespace DinkyMouse
 			return value == null || value.Trim () == "";
 		}
 
-		public static string TrimOrEmty (string value)
+		public static string TrimOrEmpty (string value)
 		{
 			return value == null ? "" : value.Trim ();
 		}
