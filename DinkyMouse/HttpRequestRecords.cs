@@ -84,7 +84,7 @@ namespace DinkyMouse
 			} else if (Numbers.GetInt (lines [1]) <= 0) {
 				ShowMessage (Resource.String.web_site_data_read_error);
 			} else {
-				app.SaveAccountToPrefrences (Numbers.GetInt (lines [1]), values ["nick"], values ["email"]);
+				app.SaveAccountToPreferences (Numbers.GetInt (lines [1]), values ["nick"], values ["email"]);
 				if (request == GC.requestAccountCreate) {
 					activity.RunActivity (typeof(RegisterSuccessActivity));
 				} else {

@@ -294,7 +294,7 @@ namespace DinkyMouse
 			return sharedPreferences.GetString ("HallOfFame", "");
 		}
 
-		public void SaveAccountToPrefrences (int id, string nick, string email)
+		public void SaveAccountToPreferences (int id, string nick, string email)
 		{
 			SaveDataToPreferences ("UserId", id);
 			SaveDataToPreferences ("UserNick", nick);
