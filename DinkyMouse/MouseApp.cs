@@ -42,7 +42,7 @@ namespace DinkyMouse
 		public int UserId { get; set; }
 		public int UserPosition { get; set; }
 		public bool ShowRegisterOnStart { get; set; }
-		public bool FirstInstalation { get; set; }
+		public bool FirstInstallation { get; set; }
 
 		public List<Package> Packages { get; set; }
 		public Level CurrentLevel { get; set; }
@@ -146,7 +146,7 @@ namespace DinkyMouse
 			UserId = sharedPreferences.GetInt ("UserId", 0);
 			UserPosition = sharedPreferences.GetInt ("UserPosition", 0);
 			ShowRegisterOnStart = sharedPreferences.GetBoolean ("ShowRegisterOnStart", true);
-			FirstInstalation = sharedPreferences.GetBoolean ("FirstInstalation", true);
+			FirstInstallation = sharedPreferences.GetBoolean ("FirstInstalation", true);
 
 		}
 
@@ -443,10 +443,10 @@ namespace DinkyMouse
 
 		public void InstallationRestoreScoresAndPurchases (BaseActivity activity)
 		{
-			if (FirstInstalation) {
+			if (FirstInstallation) {
 				ResetAllScores ();
 				SaveDataToPreferences ("FirstInstalation", false);
-				FirstInstalation = false;
+				FirstInstallation = false;
 				ShopActivity shop = new ShopActivity ();
 				shop.RestoreShoppingToPreferences (activity);
 				RefreshServerScores (activity);

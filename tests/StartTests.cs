@@ -49,7 +49,7 @@ namespace Tests
 			MouseApp app = (MouseApp)second.App;
 			Assert.Equal ("Anna", app.UserNick);
 			Assert.False (app.ShowRegisterOnStart);
-			Assert.False (app.FirstInstalation);
+			Assert.False (app.FirstInstallation);
 			Assert.IsType<MainActivity> (second.TopActivity);
 			second.Quit ();
 		}
