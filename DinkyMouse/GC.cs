@@ -72,7 +72,7 @@ namespace DinkyMouse
         public static int animCount = 3;
         public static int animGlobalCount = 6;
 
-        public static float[] BGDefaultWord = new float[] { 0.93f, 0.80f, 0.60f, 1.0f };
+        public static float[] BGDefaultWorld = new float[] { 0.93f, 0.80f, 0.60f, 1.0f };
         public static float[] BGSecondWorld = new float[] { 0.96f, 0.92f, 0.77f, 1.0f };
         public static float[] BGThirdWorld = new float[] { 0.90f, 0.80f, 0.73f, 1.0f };
 

@@ -250,7 +250,7 @@ namespace DinkyMouse
 
         private void InitializeBackgroundColors()
         {
-            float[] bgc = GC.BGDefaultWord;
+            float[] bgc = GC.BGDefaultWorld;
             if (app.CurrentLevel!=null)
             {
                 switch (app.CurrentLevel.Package)
