@@ -391,22 +391,22 @@ namespace DinkyMouse
 				{
 					if (x < width/2-7)
 					{
-						app.gameView.HeroAction(1);
+						app.gameView.HeroAction(GC.actionLeft);
 					}
 					else if (x > width/2+7)
 					{
-						app.gameView.HeroAction(4);
+						app.gameView.HeroAction(GC.actionRight);
 					}
 				}
 				else if (x > width/3 && x < width*2/3)
 				{
 					if (y < width/2-7)
 					{
-						app.gameView.HeroAction(3);
+						app.gameView.HeroAction(GC.actionUp);
 					}
 					else if (y > width/2+7)
 					{
-						app.gameView.HeroAction(2);
+						app.gameView.HeroAction(GC.actionDown);
 					}
 				}
 				if (app.gameView.IsPaused)
@@ -414,7 +414,7 @@ namespace DinkyMouse
 					app.gameView.ResumeGameTimer();	
 				}
 				app.gameView.IsPaused = false;
-				if (app.gameView.hero.Action == 9)
+				if (app.gameView.hero.Action == GC.actionChangeDirection)
 				{
 					this.TouchDownTimer = 1;
 				}
@@ -422,7 +422,7 @@ namespace DinkyMouse
 			else if (e.Event.Action == MotionEventActions.Up)
 			{
 				this.TouchDownTimer = 0;
-				app.gameView.HeroAction(0);
+				app.gameView.HeroAction(GC.actionNone);
 			}
 		}
 
@@ -430,11 +430,11 @@ namespace DinkyMouse
 		{
 			if (e.Event.Action == MotionEventActions.Down)
 			{
-				app.gameView.HeroAction(5);
+				app.gameView.HeroAction(GC.actionShot);
 			}
 			else if (e.Event.Action == MotionEventActions.Up)
 			{
-				app.gameView.HeroAction(0);
+				app.gameView.HeroAction(GC.actionNone);
 			}
 		}
 
