@@ -10,7 +10,7 @@ namespace DinkyMouse
 		public static void FillContent (Dialog dialog, GameActivity activity, MouseApp app, int seconds, string result)
 		{
 			Level level = app.CurrentLevel;
-			bool success = result == "success";
+			bool success = result == GC.success;
 			TextView title = dialog.FindViewById<TextView> (Resource.Id.ResultTitle);
 			TextView info = dialog.FindViewById<TextView> (Resource.Id.ResultInfo);
 			ImageView image = dialog.FindViewById<ImageView> (Resource.Id.ResultImage);
@@ -22,7 +22,7 @@ namespace DinkyMouse
 				image.SetImageResource (Resource.Drawable.MouseWin);
 			} else {
 				title.SetText (Resource.String.level_failed);
-				info.SetText (result == "time_over" ? Resource.String.time_over : Resource.String.you_lost);
+				info.SetText (result == GC.time_over ? Resource.String.time_over : Resource.String.you_lost);
 				image.SetImageResource (Resource.Drawable.MouseLose);
 			}
 
