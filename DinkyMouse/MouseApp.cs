@@ -176,22 +176,22 @@ namespace DinkyMouse
 			string records = sharedPreferences.GetString ("GameRecords", "");
 
 			if (!string.IsNullOrEmpty (records)) {  	
-				string[] puntctuations = records.Split ('^');
-				foreach (string cards in puntctuations) {
-					string[] cards_data = cards.Split ('#');
-					if (cards_data.Length == 4) {
-						int package_number = Numbers.GetInt (cards_data [0]);
+				string[] levelRecords = records.Split ('^');
+				foreach (string levelRecord in levelRecords) {
+					string[] fields = levelRecord.Split ('#');
+					if (fields.Length == 4) {
+						int package_number = Numbers.GetInt (fields [0]);
 						Package package = Packages.Find (delegate (Package p) {
 							return p.Number == package_number;
 						});
 						if (package != null) {
-							int level_number = Numbers.GetInt (cards_data [1]);
+							int level_number = Numbers.GetInt (fields [1]);
 							Level level = package.Levels.Find (delegate (Level l) {
 								return l.Number == level_number;
 							});
 							if (level != null) {
-								level.UserRecord = Numbers.GetInt (cards_data [2]);
-								level.WorldRecord = Numbers.GetInt (cards_data [3]);
+								level.UserRecord = Numbers.GetInt (fields [2]);
+								level.WorldRecord = Numbers.GetInt (fields [3]);
 								if (level.UserRecord > 0) {
 									package.Enabled = true; 
 									level.Done = true;
