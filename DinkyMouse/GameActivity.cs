@@ -174,9 +174,9 @@ namespace DinkyMouse
 				loaderLayout = new RelativeLayout(this);
 				RelativeLayout.LayoutParams loaderLayoutParams = new RelativeLayout.LayoutParams (ViewGroup.LayoutParams.FillParent, ViewGroup.LayoutParams.FillParent);
 				loaderLayout.LayoutParameters = loaderLayoutParams;
-				View inflatedParticleView = LayoutInflater.Inflate(Resource.Layout.PleaseWaitGame, null);
-				Layout.CreateAnimateView (inflatedParticleView, Resource.Id.GameLoader);
-				loaderLayout.AddView(inflatedParticleView);
+				View loaderView = LayoutInflater.Inflate(Resource.Layout.PleaseWaitGame, null);
+				Layout.CreateAnimateView (loaderView, Resource.Id.GameLoader);
+				loaderLayout.AddView(loaderView);
 
 				mainLayout.AddView(this.pauseLayout);
 				mainLayout.AddView(app.gameView);
