@@ -75,7 +75,7 @@ namespace DinkyMouse
 			} else if (lines [0] != "OK" || lines.Length < 2 || (request == GC.requestScoresRefresh && (lines.Length < 4 || !Numbers.IsInt (lines [2])))) {
 				ShowMessage (Resource.String.web_site_data_read_error);
 			} else if (request == GC.requestScoresRefresh) {
-				app.UpdatedRecordsInPreferences (lines [1]);
+				app.UpdateWorldRecords (lines [1]);
 				app.SaveHallOfFameToPreferences (lines [3], Numbers.GetInt (lines [2]));
 				ShowMessage (Resource.String.refresh_scores_success);
 				if (activity is HallOfFameActivity) {

@@ -226,7 +226,7 @@ namespace DinkyMouse
 			}
 		}
 
-		public void UpdatedRecordsInPreferences (string server_data)
+		public void UpdateWorldRecords (string server_data)
 		{
 			bool update = false;
 			string[] data = Strings.TrimOrEmpty (server_data).Split ('#');
