@@ -37,8 +37,7 @@ namespace DinkyMouse
 			}
 			if (content != string.Empty)
 			{
-				string[] lines = content.Split(',');
-				return lines;
+				return content.Split(',');
 			}
 			return null;
 		}

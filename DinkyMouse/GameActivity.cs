@@ -384,8 +384,7 @@ namespace DinkyMouse
 			{
 				float x = e.Event.GetX();
 				float y = e.Event.GetY();
-				ImageView ivX = (ImageView)sender;
-				int width = ivX.Width;
+				int width = ((ImageView)sender).Width;
 
 				if (y > width/3 && y < width*2/3)
 				{

@@ -81,15 +81,12 @@ namespace DinkyMouse
 		// share app
 		public string GetApplicationVersion ()
 		{
-			string versionName = ApplicationContext.PackageManager.GetPackageInfo (this.ApplicationContext.PackageName, 0).VersionName;
-			return versionName;
+			return ApplicationContext.PackageManager.GetPackageInfo (this.ApplicationContext.PackageName, 0).VersionName;
 		}
 
 		public string GetApplicationName ()
 		{
-			string ver = "";
-			string app_name = Resources.GetString (Resource.String.app_name) + ver;
-			return app_name;
+			return Resources.GetString (Resource.String.app_name);
 		}
 		//============================================================
 
@@ -374,8 +371,7 @@ namespace DinkyMouse
 				if (done)
 					break;
 			}
-			Score score = new Score (0, UserNick, level_no, total_time, true);
-			return score;
+			return new Score (0, UserNick, level_no, total_time, true);
 		}
 
 		// po skonczniu poziomu - dekoducje co odblokwac
@@ -427,8 +423,7 @@ namespace DinkyMouse
 			alert.SetPositiveButton (Resource.String.yes, (sender, e) => {
 				ResetAllScores ();
 			});
-			AlertDialog dialog = alert.Create ();
-			dialog.Show ();
+			alert.Create ().Show ();
 		}
 
 		public void RefreshServerScores (BaseActivity activity)
