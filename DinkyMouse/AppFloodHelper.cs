@@ -6,7 +6,7 @@ namespace DinkyMouse
 {
 	public static class AppFloodHelper
 	{
-		public static void InitFullScreen (BaseActivity activity, MouseApp app)
+		public static void ShowFullScreen (BaseActivity activity, MouseApp app)
 		{
 			activity.isShowingFullScreenAds = true;
 			FullScreenAd.Show (activity, () => {

@@ -147,7 +147,7 @@ namespace DinkyMouse
 		public void FailToLoadAd (string placementId, AdBuddizDelegateAdBuddizFailToDisplayCause cause)
 		{
 			if (cause == AdBuddizDelegateAdBuddizFailToDisplayCause.NoMoreAvailableAds || cause == AdBuddizDelegateAdBuddizFailToDisplayCause.NoMoreAvailableCachedAds) {
-				AppFloodHelper.InitFullScreen (this, app);
+				AppFloodHelper.ShowFullScreen (this, app);
 			}
 		}
 
