@@ -190,9 +190,9 @@ namespace DinkyMouse
 			return base.OnKeyDown (keyCode, e);
 		}
 
-		public void RunActivity (Type _class)
+		public void RunActivity (Type activityType)
 		{
-			base.StartActivity (_class);
+			base.StartActivity (activityType);
 			Finish ();
 		}
 
