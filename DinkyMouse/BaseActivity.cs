@@ -27,7 +27,7 @@ namespace DinkyMouse
 		static EventHandler auditAppStoreNotFound;
 
 		//PRIVATE FUNCTIONS
-		private void clearReferences ()
+		private void ClearCurrentActivity ()
 		{
 			if (app.currentActivity != null && app.currentActivity.Equals (this)) {
 				app.SetCurrentActivity (null);
@@ -104,14 +104,14 @@ namespace DinkyMouse
 		protected override void OnPause ()
 		{
 			StopGameAndMusic ();
-			clearReferences ();
+			ClearCurrentActivity ();
 
 			base.OnPause ();
 		}
 
 		protected override void OnDestroy ()
 		{
-			clearReferences ();
+			ClearCurrentActivity ();
 
 			base.OnDestroy ();
 
