@@ -42,15 +42,15 @@ namespace DinkyMouse
 			levelName.SetText (item.Name, TextView.BufferType.Normal);
 			userRecord.SetText (Clock.GetTime(item.UserRecord), TextView.BufferType.Normal);
 			worldRecord.SetText (Clock.GetTime(item.WorldRecord ), TextView.BufferType.Normal);
-			ImageView LockedImage = view.FindViewById<ImageView> (Resource.Id.LevelImage);
+			ImageView levelImage = view.FindViewById<ImageView> (Resource.Id.LevelImage);
 
 			if (item.Enabled && item.UserRecord >0) {
-				LockedImage.SetImageResource (Resource.Drawable.LevelCompleted);
+				levelImage.SetImageResource (Resource.Drawable.LevelCompleted);
 
 			}else if (item.Enabled) {
-				LockedImage.SetImageResource (Resource.Drawable.LevelUnlock);
+				levelImage.SetImageResource (Resource.Drawable.LevelUnlock);
 			} else {
-				LockedImage.SetImageResource (Resource.Drawable.Lock);
+				levelImage.SetImageResource (Resource.Drawable.Lock);
 			}
 			return view; 
 		}

@@ -37,21 +37,21 @@ namespace DinkyMouse
 			var view = (	convertView ?? context.LayoutInflater.Inflate(
 			Resource.Layout.PackageItemView, parent, false)) as RelativeLayout;
 			TextView packageName = view.FindViewById<TextView> (Resource.Id.PackageName);
-			TextView LevelCount = view.FindViewById<TextView> (Resource.Id.PackageLevelCount);
-			TextView CompleteCount = view.FindViewById<TextView> (Resource.Id.PackageLevelFinished);
+			TextView levelCount = view.FindViewById<TextView> (Resource.Id.PackageLevelCount);
+			TextView finishedCount = view.FindViewById<TextView> (Resource.Id.PackageLevelFinished);
 			packageName.SetText (item.Name, TextView.BufferType.Normal);
-			LevelCount.SetText (item.Levels.Count.ToString(), TextView.BufferType.Normal);
-			CompleteCount.SetText (item.Levels.FindAll(delegate(Level l){
+			levelCount.SetText (item.Levels.Count.ToString(), TextView.BufferType.Normal);
+			finishedCount.SetText (item.Levels.FindAll(delegate(Level l){
 				return l.Done;
 			}).Count.ToString(), TextView.BufferType.Normal);
-			ImageView LockImage = view.FindViewById<ImageView> (Resource.Id.PackageImage);
+			ImageView packageImage = view.FindViewById<ImageView> (Resource.Id.PackageImage);
 
 
 			if (item.Enabled) {
-				LockImage.SetImageResource (Resource.Drawable.UnLock);
+				packageImage.SetImageResource (Resource.Drawable.UnLock);
 		
 			} else {
-				LockImage.SetImageResource (Resource.Drawable.Lock);
+				packageImage.SetImageResource (Resource.Drawable.Lock);
 			
 			}
 			return view; 
