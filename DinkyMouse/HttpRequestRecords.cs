@@ -17,20 +17,20 @@ namespace DinkyMouse
 		private Dictionary<string, string> values = new Dictionary<string, string> ();
 		private string answer;
 
-		public HttpRequestRecords (MouseApp app, string joinCode, BaseActivity activity)
-			: this (app, GC.requestScoresRefresh, joinCode, activity)
+		public HttpRequestRecords (MouseApp app, string parameters, BaseActivity activity)
+			: this (app, GC.requestScoresRefresh, parameters, activity)
 		{
 		}
 
-		// joinCode: &name=value pairs (values hold no '&'), sent form-encoded, so # and ^ reach the server
-		public HttpRequestRecords (MouseApp app, int request, string joinCode, BaseActivity activity)
+		// parameters: &name=value pairs (values hold no '&'), sent form-encoded, so # and ^ reach the server
+		public HttpRequestRecords (MouseApp app, int request, string parameters, BaseActivity activity)
 		{
 			this.app = app;
 			this.request = request;
 			this.activity = activity;
 			url = app.Resources.GetString (Resource.String.scores_server_url);
 			values ["request"] = request.ToString ();
-			foreach (string pair in joinCode.Split ('&')) {
+			foreach (string pair in parameters.Split ('&')) {
 				int i = pair.IndexOf ('=');
 				if (i > 0) {
 					values [pair.Substring (0, i)] = pair.Substring (i + 1);

@@ -429,8 +429,8 @@ namespace DinkyMouse
 		public void RefreshServerScores (BaseActivity activity)
 		{
 			Score score = GetMyLocalTotalScore ();
-			string join_code = "&id=" + UserId.ToString () + "&top_level=" + score.Level.ToString () + "&total_time=" + score.TotalTime.ToString () + "&player_scores=" + GetRecords ();
-			HttpRequestRecords asyncTask = new HttpRequestRecords (this, join_code, activity);
+			string parameters = "&id=" + UserId.ToString () + "&top_level=" + score.Level.ToString () + "&total_time=" + score.TotalTime.ToString () + "&player_scores=" + GetRecords ();
+			HttpRequestRecords asyncTask = new HttpRequestRecords (this, parameters, activity);
 			if (asyncTask.IsOnline ()) {
 				asyncTask.Execute (new Java.Lang.Object[]{ });
 			}

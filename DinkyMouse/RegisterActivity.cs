@@ -57,8 +57,8 @@ namespace DinkyMouse
 				return;
 			}
 
-			string join_code = "&id=" + activity.app.UserId + "&nick=" + nick + "&email=" + email;
-			HttpRequestRecords asyncTask = new HttpRequestRecords (activity.app, request, join_code, activity);
+			string parameters = "&id=" + activity.app.UserId + "&nick=" + nick + "&email=" + email;
+			HttpRequestRecords asyncTask = new HttpRequestRecords (activity.app, request, parameters, activity);
 			if (asyncTask.IsOnline ()) {
 				asyncTask.Execute (new Java.Lang.Object[]{ });
 			}
