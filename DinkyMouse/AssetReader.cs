@@ -15,8 +15,8 @@ namespace DinkyMouse
 			string[] names = context.Assets.List("Levels");
 			foreach (string name in names)
 			{
-				string[] datas = name.Split('-');
-				if (datas.Length == FileNameDataLength && Numbers.GetInt(datas[1]) == package && Numbers.GetInt(datas[2]) == level)
+				string[] fields = name.Split('-');
+				if (fields.Length == FileNameDataLength && Numbers.GetInt(fields[1]) == package && Numbers.GetInt(fields[2]) == level)
 				{
 					return name;
 				}
@@ -52,13 +52,13 @@ namespace DinkyMouse
 					while (reader.Peek() >= 0)
 					{
 						string line = reader.ReadLine();
-						string[] datas = line.Split('-');
-						if (datas.Length == PackageDataLength)
+						string[] fields = line.Split('-');
+						if (fields.Length == PackageDataLength)
 						{
 							Package package = new Package();
-							package.Number = Numbers.GetInt(datas[0]);
-							package.Name = datas[1];
-							package.Free = datas[2] == "F";
+							package.Number = Numbers.GetInt(fields[0]);
+							package.Name = fields[1];
+							package.Free = fields[2] == "F";
 							package.Enabled = false;
 							if (app != null)
 							{                               
@@ -83,15 +83,15 @@ namespace DinkyMouse
 			string[] fileNames = context.Assets.List("Levels");
 			foreach (string name in fileNames)
 			{
-				string[] datas = name.Split('-');
-				if (datas.Length == FileNameDataLength)
+				string[] fields = name.Split('-');
+				if (fields.Length == FileNameDataLength)
 				{
 					Level level = new Level();
 					level.Done = false;
-					level.Package = Numbers.GetInt(datas[1]);
-					level.Number = Numbers.GetInt(datas[2]);
-					level.Free = datas[4] == "F";
-					level.Enabled = level.Package == 1 && level.Number == 1 || datas[5] == "T" || !level.Free;
+					level.Package = Numbers.GetInt(fields[1]);
+					level.Number = Numbers.GetInt(fields[2]);
+					level.Free = fields[4] == "F";
+					level.Enabled = level.Package == 1 && level.Number == 1 || fields[5] == "T" || !level.Free;
 					if (app != null)
 					{                               
 						if (app.UnlockAll || app.UnlockAllBonus)
@@ -99,7 +99,7 @@ namespace DinkyMouse
 							level.Enabled = true;
 						}
 					}
-					level.Name = datas[3];
+					level.Name = fields[3];
 
 					Package package = packages.Find(p => p.Number == level.Package);
 					if (package != null)
