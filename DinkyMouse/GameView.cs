@@ -398,7 +398,7 @@ namespace DinkyMouse
         {
             foreach (Enemy enemy in gameArea.Enemies)
             {
-                if (enemy.Type == TEXTURE_KEY)
+                if (enemy.Type == GC.objectEnemyCircle)
                 {
                     enemy.SetTextures(enemyCat.Textures);
                 }
@@ -407,7 +407,7 @@ namespace DinkyMouse
                     enemy.SetTextures(enemyBird.Textures);
                 }
 
-                if (enemy.Type == TEXTURE_CANNON_SHOT_VER)
+                if (enemy.Type == GC.objectEnemyWithShots)
                 {
                     enemy.SetBullet(bullet);
                 }
@@ -829,7 +829,7 @@ namespace DinkyMouse
 
                 //remove bullets from enemies
                 IEnumerable<Enemy> enemies;
-                enemies = gameArea.Enemies.FindAll(v => v.Destroyed == false && v.Type == TEXTURE_CANNON_SHOT_VER);
+                enemies = gameArea.Enemies.FindAll(v => v.Destroyed == false && v.Type == GC.objectEnemyWithShots);
                 foreach (Enemy enemy in enemies)
                 {
                     enemy.Bullets.RemoveAll(b => b.Destroy == true && b.Hide == true);
@@ -895,7 +895,7 @@ namespace DinkyMouse
                     if (!enemy.Destroyed)
                     {
                         enemy.Draw(gameArea);
-                        if (enemy.Type == TEXTURE_CANNON_SHOT_VER)
+                        if (enemy.Type == GC.objectEnemyWithShots)
                         {
                             foreach (Bullet b in enemy.Bullets)
                             {
@@ -1109,7 +1109,7 @@ namespace DinkyMouse
 
                 #region BULLETS UPDATE
                 IEnumerable<Enemy> enemies;
-                enemies = gameArea.Enemies.FindAll(v => v.Type == TEXTURE_CANNON_SHOT_VER);
+                enemies = gameArea.Enemies.FindAll(v => v.Type == GC.objectEnemyWithShots);
                 foreach (Enemy enemy in enemies)
                 {
                     foreach (Bullet b in enemy.Bullets)
