@@ -177,7 +177,7 @@ namespace DinkyMouse
 
         private void InitializeArea(GameLevel gameLevel)
         {
-            gameArea = new GameArea(gameLevel, this, TEXTURE_CANNON_SHOT_HOR, 31, gameResolution);
+            gameArea = new GameArea(gameLevel, this, 16, 31, gameResolution);
         }
 
         private void Initialize()
