@@ -356,7 +356,7 @@ namespace DinkyMouse
             
             texturesLoader = new TexturesLoader(TEXTURES_COUNT);
 
-            corridor.Textures = texturesLoader.LoadTexture(base.Context, wallId, 2, false, All.ClampToEdge);
+            corridor.Textures = texturesLoader.LoadTexture(base.Context, wallId, TEXTURE_CORRIDOR, false, All.ClampToEdge);
             BitmapFactory.Options options = texturesLoader.getBitmapOptions();
          
             using (Bitmap bitmap = BitmapFactory.DecodeResource(base.Context.Resources, textureId, options))
