@@ -609,8 +609,8 @@ namespace DinkyMouse
 				return false;
 			}
 			bool result = false;
-			List<GameObject> cannonList = Cannons.FindAll(c => c.direction == 4);
-			foreach (GameObject cannon in cannonList)
+			List<GameObject> cannonListRight = Cannons.FindAll(c => c.direction == GC.actionRight);
+			foreach (GameObject cannon in cannonListRight)
 			{
 				if (hero.PosRow == cannon.bulletRow && hero.PosCol > cannon.col && hero.PosCol < cannon.bulletCol + 1)
 				{
@@ -629,8 +629,8 @@ namespace DinkyMouse
 			
 			if (!result)
 			{
-				List<GameObject> cannonListRight = Cannons.FindAll(c => c.direction == 1);
-				foreach (GameObject cannon in cannonListRight)
+				List<GameObject> cannonListLeft = Cannons.FindAll(c => c.direction == GC.actionLeft);
+				foreach (GameObject cannon in cannonListLeft)
 				{
 					if (hero.PosRow == cannon.bulletRow && hero.PosCol > cannon.bulletCol - 1 && hero.PosCol < cannon.col)
 					{
@@ -649,7 +649,7 @@ namespace DinkyMouse
 				
 				if (!result)
 				{
-					List<GameObject> cannonListUp = Cannons.FindAll(c => c.direction == 3);
+					List<GameObject> cannonListUp = Cannons.FindAll(c => c.direction == GC.actionUp);
 					foreach (GameObject cannon in cannonListUp)
 					{
 						if (hero.PosCol == cannon.bulletCol && hero.PosRow > cannon.row && hero.PosRow < cannon.bulletRow + 1)
@@ -669,7 +669,7 @@ namespace DinkyMouse
 					
 					if (!result)
 					{
-						List<GameObject> cannonListDown = Cannons.FindAll(c => c.direction == 2);
+						List<GameObject> cannonListDown = Cannons.FindAll(c => c.direction == GC.actionDown);
 						foreach (GameObject cannon in cannonListDown)
 						{
 							if (hero.PosCol == cannon.bulletCol && hero.PosRow < cannon.row && hero.PosRow > cannon.bulletRow - 1)
@@ -706,8 +706,8 @@ namespace DinkyMouse
 				return false;
 			}
 			bool result = false;
-			List<GameObject> cannonList = Cannons.FindAll(c => c.direction == 4);
-			foreach (GameObject cannon in cannonList)
+			List<GameObject> cannonListRight = Cannons.FindAll(c => c.direction == GC.actionRight);
+			foreach (GameObject cannon in cannonListRight)
 			{
 				if (enemy.PosRow == cannon.bulletRow && enemy.PosCol > cannon.col && enemy.PosCol < cannon.bulletCol + 1)
 				{
@@ -736,8 +736,8 @@ namespace DinkyMouse
 			
 			if (!result)
 			{
-				List<GameObject> cannonListRight = Cannons.FindAll(c => c.direction == 1);
-				foreach (GameObject cannon in cannonListRight)
+				List<GameObject> cannonListLeft = Cannons.FindAll(c => c.direction == GC.actionLeft);
+				foreach (GameObject cannon in cannonListLeft)
 				{
 					if (enemy.PosRow == cannon.bulletRow && enemy.PosCol > cannon.bulletCol - 1 && enemy.PosCol < cannon.col)
 					{
@@ -766,7 +766,7 @@ namespace DinkyMouse
 				
 				if (!result)
 				{
-					List<GameObject> cannonListUp = Cannons.FindAll(c => c.direction == 3);
+					List<GameObject> cannonListUp = Cannons.FindAll(c => c.direction == GC.actionUp);
 					foreach (GameObject cannon in cannonListUp)
 					{
 						if (enemy.PosCol == cannon.bulletCol && enemy.PosRow > cannon.row && enemy.PosRow < cannon.bulletRow + 1)
@@ -796,7 +796,7 @@ namespace DinkyMouse
 					
 					if (!result)
 					{
-						List<GameObject> cannonListDown = Cannons.FindAll(c => c.direction == 2);
+						List<GameObject> cannonListDown = Cannons.FindAll(c => c.direction == GC.actionDown);
 						foreach (GameObject cannon in cannonListDown)
 						{
 							if (enemy.PosCol == cannon.bulletCol && enemy.PosRow < cannon.row && enemy.PosRow > cannon.bulletRow - 1)
