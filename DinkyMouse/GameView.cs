@@ -102,7 +102,7 @@ namespace DinkyMouse
         public TextView TxtKeyCounter;
         public TextView TxtClock;
 
-        long totalMilisecTime;
+        long totalMillisecTime;
         /* Stop watch */
         private long beginTime;
         private long timeDiff;
@@ -233,7 +233,7 @@ namespace DinkyMouse
         {
             IsInitializeLevel = true;
             sleepTime = 0;
-            totalMilisecTime = 0;
+            totalMillisecTime = 0;
             finishLevelFrames = 0;
             startLevelFrames = 3;
             stopTime = false;
@@ -421,7 +421,7 @@ namespace DinkyMouse
                 TxtCheeseCounter.SetText(hero.cheeseCount + "/" + area.Cheeses.Count, TextView.BufferType.Normal);
                 TxtShotCounter.SetText(hero.shotCount + "", TextView.BufferType.Normal);
                 TxtKeyCounter.SetText(hero.keysCount + "", TextView.BufferType.Normal);
-                int time = Clock.ConvertMillisecondsToSeconds(totalMilisecTime);
+                int time = Clock.ConvertMillisecondsToSeconds(totalMillisecTime);
                 TxtClock.SetText(Clock.GetTime(time), TextView.BufferType.Normal);
             }
         }
@@ -1181,7 +1181,7 @@ namespace DinkyMouse
                     result = "success";
                 }
 
-                ShowFinishLevelDialog(Clock.ConvertMillisecondsToSeconds(totalMilisecTime), result);
+                ShowFinishLevelDialog(Clock.ConvertMillisecondsToSeconds(totalMillisecTime), result);
             }            
         }
 
@@ -1189,7 +1189,7 @@ namespace DinkyMouse
         {
             if (!startGame)
             {
-                totalMilisecTime = 0;
+                totalMillisecTime = 0;
                 startGame = true;
 
                 if (gameTimer != null)
@@ -1197,7 +1197,7 @@ namespace DinkyMouse
                     gameTimer.Cancel();
                 }
 
-                gameTimer = new GameTimer(_activity, TxtClock, MAX_TIME, totalMilisecTime, MAX_TIME, REFRESH_TIME);
+                gameTimer = new GameTimer(_activity, TxtClock, MAX_TIME, totalMillisecTime, MAX_TIME, REFRESH_TIME);
                 gameTimer.Start();
             }
         }
@@ -1237,7 +1237,7 @@ namespace DinkyMouse
             if (gameTimer != null)
             {
                 gameTimer.Cancel();
-                totalMilisecTime += gameTimer.totalTime;
+                totalMillisecTime += gameTimer.totalTime;
                 gameTimer.totalTime = 0;
             }
         }
@@ -1255,10 +1255,10 @@ namespace DinkyMouse
             {
                 if (gameTimer != null)
                 {
-                    totalMilisecTime += gameTimer.totalTime;
+                    totalMillisecTime += gameTimer.totalTime;
                 }
 
-                gameTimer = new GameTimer(_activity, TxtClock, MAX_TIME, totalMilisecTime, MAX_TIME - totalMilisecTime, REFRESH_TIME);
+                gameTimer = new GameTimer(_activity, TxtClock, MAX_TIME, totalMillisecTime, MAX_TIME - totalMillisecTime, REFRESH_TIME);
                 gameTimer.Start();
             }
         }
