@@ -218,23 +218,23 @@ namespace DinkyMouse
         public static void DrawExplosionPolygonTexture(int[] textures,int textureNumber, float[] vertices, float[] texture,
                                                         byte[] indices, Explosion explosion, GameArea gameArea, GameView view) {
             if (gameArea.IsInVisibleArea(explosion.Col, explosion.Row)) {
-                float[] exp_vsrt = new float[vertices.Length];
+                float[] explosionVertices = new float[vertices.Length];
                 int div = explosion.FramesToHide != 0 ? (int)explosion.FramesToHide : 1;
 
-                for (int i = 0; i < exp_vsrt.Length; i++) {
-                    exp_vsrt[i] = vertices[i] / div;
+                for (int i = 0; i < explosionVertices.Length; i++) {
+                    explosionVertices[i] = vertices[i] / div;
                 }
 
                 //calculate explosion area
-                float xDiff = (explosion.DiffX == 0) ? (gameArea.CellStepX - (exp_vsrt[3] / vertices[3]) * gameArea.CellStepX) / 2 :
-                                     (explosion.DiffX < 0) ? (gameArea.CellStepX - (exp_vsrt[3] / vertices[3]) * gameArea.CellStepX) / 2.5f :
-                                     -((exp_vsrt[3] / vertices[3]) * gameArea.CellStepX - gameArea.CellStepX) / 3f;
+                float xDiff = (explosion.DiffX == 0) ? (gameArea.CellStepX - (explosionVertices[3] / vertices[3]) * gameArea.CellStepX) / 2 :
+                                     (explosion.DiffX < 0) ? (gameArea.CellStepX - (explosionVertices[3] / vertices[3]) * gameArea.CellStepX) / 2.5f :
+                                     -((explosionVertices[3] / vertices[3]) * gameArea.CellStepX - gameArea.CellStepX) / 3f;
 
-                float yDiff = (explosion.DiffY == 0) ? (gameArea.CellStepY - (exp_vsrt[3] / vertices[3]) * gameArea.CellStepY) / 2 : 
-                                     (explosion.DiffY < 0) ? (gameArea.CellStepY - (exp_vsrt[3] / vertices[3]) * gameArea.CellStepY) / 2.5f:
-                                     -((exp_vsrt[3] / vertices[3]) * gameArea.CellStepY - gameArea.CellStepY) / 3f;
+                float yDiff = (explosion.DiffY == 0) ? (gameArea.CellStepY - (explosionVertices[3] / vertices[3]) * gameArea.CellStepY) / 2 : 
+                                     (explosion.DiffY < 0) ? (gameArea.CellStepY - (explosionVertices[3] / vertices[3]) * gameArea.CellStepY) / 2.5f:
+                                     -((explosionVertices[3] / vertices[3]) * gameArea.CellStepY - gameArea.CellStepY) / 3f;
 
-                PrepareDrawTexture(textures, textureNumber, exp_vsrt, texture);
+                PrepareDrawTexture(textures, textureNumber, explosionVertices, texture);
 
                 float x = (!explosion.DestroyHero) ? explosion.Col * gameArea.CellStepX + gameArea.DiffX + explosion.DiffX + xDiff :
                                                  view.hero.AnimPosX + xDiff;
