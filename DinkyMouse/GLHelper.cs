@@ -219,7 +219,7 @@ namespace DinkyMouse
                                                         byte[] indices, Explosion explosion, GameArea gameArea, GameView view) {
             if (gameArea.IsInVisibleArea(explosion.Col, explosion.Row)) {
                 float[] explosionVertices = new float[vertices.Length];
-                int div = explosion.FramesToHide != 0 ? (int)explosion.FramesToHide : 1;
+                int div = explosion.FramesToHide != 0 ? explosion.FramesToHide : 1;
 
                 for (int i = 0; i < explosionVertices.Length; i++) {
                     explosionVertices[i] = vertices[i] / div;
