@@ -871,8 +871,8 @@ namespace DinkyMouse
                 #endregion
 
                 #region CANNON WITH SHOTS MOVE
-                bombs = gameArea.CannonsWithShots.FindAll(v => v.visible == true);
-                foreach (GameObject cannon in bombs)
+                IEnumerable<GameObject> cannonsWithShots = gameArea.CannonsWithShots.FindAll(v => v.visible == true);
+                foreach (GameObject cannon in cannonsWithShots)
                 {
                     if (cannon.CanDoNextShot())
                     {
