@@ -483,8 +483,7 @@ namespace DinkyMouse
 				return true;
 			}
 			
-			List<Bullet> bl = cannonShots.FindAll (c => c.Destroy == false);
-			foreach (Bullet bullet in bl)
+			foreach (Bullet bullet in cannonShots.FindAll (c => c.Destroy == false))
 			{
 				if (bullet.PosCol == enemy.PosCol && bullet.PosRow == enemy.PosRow)
 				{
@@ -924,9 +923,7 @@ namespace DinkyMouse
 
 			if (canDestroyEnemy)
 			{
-				List<Enemy> ar = enemies.FindAll (v => v.Destroyed == false);
-				
-				foreach (Enemy enemy in ar)
+				foreach (Enemy enemy in enemies.FindAll (v => v.Destroyed == false))
 				{
 					if (col == enemy.PosCol && row == enemy.PosRow)
 					{	
@@ -1171,8 +1168,7 @@ namespace DinkyMouse
 			int colEnd = (colStart + (int)System.Math.Round(VisibleColCount, 0)) + GC.GAME_AREA_COL_ROW_MIN;
 			int rowEnd = (rowStart + (int)System.Math.Round(VisibleRowCount, 0)) + GC.GAME_AREA_COL_ROW_MIN;
 
-			bool result = (col >= colStart && col <= colEnd && row >= rowStart && row <= rowEnd);
-			return result;
+			return (col >= colStart && col <= colEnd && row >= rowStart && row <= rowEnd);
 		}
 		
 		public bool IsInVisibleArea(float x, float y)
