@@ -538,9 +538,9 @@ namespace DinkyMouse
             base.OnUpdateFrame(e);
         }
 
-        private void RenderBullets(Bullet b, Bullet text_bullet, bool on_scroll_area)
+        private void RenderBullets(Bullet b, Bullet textureBullet, bool on_scroll_area)
         {
-            text_bullet.SetPosition(b, gameArea);
+            textureBullet.SetPosition(b, gameArea);
             if (on_scroll_area)
             {
                 b.UpdatePosition(gameArea);
@@ -557,7 +557,7 @@ namespace DinkyMouse
 
                 if (!b.Destroy && !b.DestroyAtHeroPos )
                 {
-                    text_bullet.Draw();
+                    textureBullet.Draw();
                 }
 
                 if (!b.Destroy)
