@@ -1065,51 +1065,51 @@ namespace DinkyMouse
 		public void CheckEnemyWithEnemyCollisions()
 		{
 			List<int> checkList = new List<int>();
-			List<Enemy> enemiesDown = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == 3);
-			List<Enemy> enemiesUp = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == 2);
-			List<Enemy> enemiesLeft = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == 1);
-			List<Enemy> enemiesRight = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == 4);
+			List<Enemy> enemiesUp = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == (int)EnemyAction.RunUp);
+			List<Enemy> enemiesDown = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == (int)EnemyAction.RunDown);
+			List<Enemy> enemiesLeft = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == (int)EnemyAction.RunLeft);
+			List<Enemy> enemiesRight = Enemies.FindAll (e => e.Destroyed == false && e.Type != GC.objectEnemyCircle && e.Action == (int)EnemyAction.RunRight);
 			
 			
 			
-			foreach (Enemy enemyDown in enemiesDown)
+			foreach (Enemy enemyUp in enemiesUp)
 			{
-				foreach (Enemy enemyUp in enemiesUp)
+				foreach (Enemy enemyDown in enemiesDown)
 				{
-					if (checkList.Contains(enemyDown.ID) == false && checkList.Contains(enemyUp.ID) == false)
+					if (checkList.Contains(enemyUp.ID) == false && checkList.Contains(enemyDown.ID) == false)
 					{
-						if (enemyUp.PosRow - enemyDown.PosRow == GC.SHORT_DISTANCE && enemyUp.PosCol == enemyDown.PosCol)
+						if (enemyDown.PosRow - enemyUp.PosRow == GC.SHORT_DISTANCE && enemyDown.PosCol == enemyUp.PosCol)
 						{
-							checkList.Add(enemyDown.ID);
 							checkList.Add(enemyUp.ID);
-							enemyDown.Action = 2;
-							enemyUp.Action = 3;
+							checkList.Add(enemyDown.ID);
+							enemyUp.Action = (int)EnemyAction.RunDown;
+							enemyDown.Action = (int)EnemyAction.RunUp;
 						}
 					}
 				}
 				foreach (Enemy enemyLeft in enemiesLeft)
 				{
-					if (checkList.Contains(enemyLeft.ID) == false && checkList.Contains(enemyDown.ID) == false)
+					if (checkList.Contains(enemyLeft.ID) == false && checkList.Contains(enemyUp.ID) == false)
 					{
-						if (enemyLeft.PosRow == enemyDown.PosRow && enemyLeft.PosCol - enemyDown.PosCol == GC.SHORT_DISTANCE)
+						if (enemyLeft.PosRow == enemyUp.PosRow && enemyLeft.PosCol - enemyUp.PosCol == GC.SHORT_DISTANCE)
 						{
-							checkList.Add(enemyDown.ID);
+							checkList.Add(enemyUp.ID);
 							checkList.Add(enemyLeft.ID);
-							enemyDown.Action = 2;
-							enemyLeft.Action = 4;
+							enemyUp.Action = (int)EnemyAction.RunDown;
+							enemyLeft.Action = (int)EnemyAction.RunRight;
 						}
 					}
 				}
 				foreach (Enemy enemyRight in enemiesRight)
 				{
-					if (checkList.Contains(enemyRight.ID) == false && checkList.Contains(enemyDown.ID) == false)
+					if (checkList.Contains(enemyRight.ID) == false && checkList.Contains(enemyUp.ID) == false)
 					{
-						if (enemyRight.PosRow == enemyDown.PosRow && enemyDown.PosCol - enemyRight.PosCol == GC.SHORT_DISTANCE)
+						if (enemyRight.PosRow == enemyUp.PosRow && enemyUp.PosCol - enemyRight.PosCol == GC.SHORT_DISTANCE)
 						{
-							checkList.Add(enemyDown.ID);
+							checkList.Add(enemyUp.ID);
 							checkList.Add(enemyRight.ID);
-							enemyDown.Action = 2;
-							enemyRight.Action = 1;
+							enemyUp.Action = (int)EnemyAction.RunDown;
+							enemyRight.Action = (int)EnemyAction.RunLeft;
 						}
 					}
 				}
@@ -1126,21 +1126,8 @@ namespace DinkyMouse
 						{
 							checkList.Add(enemyLeft.ID);
 							checkList.Add(enemyRight.ID);
-							enemyLeft.Action = 4;
-							enemyRight.Action = 1;
-						}
-					}
-				}
-				foreach (Enemy enemyDown in enemiesDown)
-				{
-					if (enemyLeft.PosCol - enemyDown.PosCol == GC.SHORT_DISTANCE && enemyLeft.PosRow == enemyDown.PosRow)
-					{						
-						if (checkList.Contains(enemyLeft.ID) == false && checkList.Contains(enemyDown.ID) == false)
-						{
-							checkList.Add(enemyLeft.ID);
-							checkList.Add(enemyDown.ID);
-							enemyLeft.Action = 4;
-							enemyDown.Action = 2;
+							enemyLeft.Action = (int)EnemyAction.RunRight;
+							enemyRight.Action = (int)EnemyAction.RunLeft;
 						}
 					}
 				}
@@ -1152,8 +1139,21 @@ namespace DinkyMouse
 						{
 							checkList.Add(enemyLeft.ID);
 							checkList.Add(enemyUp.ID);
-							enemyLeft.Action = 4;
-							enemyUp.Action = 3;
+							enemyLeft.Action = (int)EnemyAction.RunRight;
+							enemyUp.Action = (int)EnemyAction.RunDown;
+						}
+					}
+				}
+				foreach (Enemy enemyDown in enemiesDown)
+				{
+					if (enemyLeft.PosCol - enemyDown.PosCol == GC.SHORT_DISTANCE && enemyLeft.PosRow == enemyDown.PosRow)
+					{						
+						if (checkList.Contains(enemyLeft.ID) == false && checkList.Contains(enemyDown.ID) == false)
+						{
+							checkList.Add(enemyLeft.ID);
+							checkList.Add(enemyDown.ID);
+							enemyLeft.Action = (int)EnemyAction.RunRight;
+							enemyDown.Action = (int)EnemyAction.RunUp;
 						}
 					}
 				}
