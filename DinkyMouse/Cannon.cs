@@ -31,11 +31,11 @@ namespace DinkyMouse
         {
             switch (ActionDirection)
             {
-                case Coordinates.DIRECTION_DOWN:
+                case Coordinates.DIRECTION_UP:
                     if (hasShots) GLHelper.DrawCannonsWithShotsPolygonTexture(Textures, TextureNumber, vertices, texture4, indices, gameArea, ActionDirection);
                     else GLHelper.DrawCannonsPolygonTexture(Textures, TextureNumber, vertices, texture4, indices, gameArea, ActionDirection);
                     break;
-                case Coordinates.DIRECTION_UP:
+                case Coordinates.DIRECTION_DOWN:
                     if (hasShots) GLHelper.DrawCannonsWithShotsPolygonTexture(Textures, TextureNumber, vertices, texture3, indices, gameArea, ActionDirection);
                     else GLHelper.DrawCannonsPolygonTexture(Textures, TextureNumber, vertices, texture3, indices, gameArea, ActionDirection);
                     break;
@@ -62,8 +62,8 @@ namespace DinkyMouse
             DrawTexture(gameArea, Coordinates.DIRECTION_LEFT);
 
             DrawTexture(gameArea, Coordinates.DIRECTION_RIGHT);
-            DrawTexture(gameArea, Coordinates.DIRECTION_DOWN);
             DrawTexture(gameArea, Coordinates.DIRECTION_UP);
+            DrawTexture(gameArea, Coordinates.DIRECTION_DOWN);
             DrawTexture(gameArea, Coordinates.DIRECTION_SPIN);
         }
     }

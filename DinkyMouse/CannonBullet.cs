@@ -52,7 +52,7 @@ namespace DinkyMouse
             else
             {
                 DiffX = 0f;
-                DiffY = (cannon.direction == Coordinates.DIRECTION_DOWN) ? gameArea.CellStepY : -gameArea.CellStepY;
+                DiffY = (cannon.direction == Coordinates.DIRECTION_UP) ? gameArea.CellStepY : -gameArea.CellStepY;
             }
             Col = cannon.col;
             Row = cannon.row;
@@ -101,13 +101,13 @@ namespace DinkyMouse
             { 
                 if (cannon.row == cannon.bulletRow)
                 {
-                    int row_diff = cannon.direction == Coordinates.DIRECTION_DOWN ? 1 : -1;
+                    int row_diff = cannon.direction == Coordinates.DIRECTION_UP ? 1 : -1;
                     stop = gameArea.Boxes.Find(w => w.visible && w.col == cannon.bulletCol && w.row == (cannon.bulletRow + row_diff)) != null;
 
                     if (stop) return;
                 }
 
-                if (cannon.direction == Coordinates.DIRECTION_DOWN)
+                if (cannon.direction == Coordinates.DIRECTION_UP)
                 {
                     for (int row = cannon.row; row < cannon.bulletRow; row++)
                     {
@@ -119,7 +119,7 @@ namespace DinkyMouse
                         if (row == (cannon.bulletRow - 1)) DiffY += gameArea.CellStepY;
                     }
                 }
-                else if (cannon.direction == Coordinates.DIRECTION_UP)
+                else if (cannon.direction == Coordinates.DIRECTION_DOWN)
                 {
                     for (int row = cannon.row; row > cannon.bulletRow; row--)
                     {
@@ -156,10 +156,10 @@ namespace DinkyMouse
                 {
                     switch(cannon.direction)
                     {
-                        case Coordinates.DIRECTION_DOWN:
+                        case Coordinates.DIRECTION_UP:
                             draw_vertices[i] = i == 7 || i == 10 ? cannon.shotLength : vertices[i];
                             break;
-                        case Coordinates.DIRECTION_UP:
+                        case Coordinates.DIRECTION_DOWN:
                             draw_vertices[i] = i == 1 || i == 4 ? vertices[7] + cannon.shotLength : vertices[i];
                             break;
                     }
@@ -276,7 +276,7 @@ namespace DinkyMouse
                 #region стрельба по вертикали
                 if (!view.IsPaused && view.startGame)
                 {
-                    if (cannon.direction == Coordinates.DIRECTION_DOWN)
+                    if (cannon.direction == Coordinates.DIRECTION_UP)
                     {
                         if (cannon.shotLength >= gameArea.CellStepY)
                         {
@@ -297,7 +297,7 @@ namespace DinkyMouse
                             }
                         }
                     }
-                    if (cannon.direction == Coordinates.DIRECTION_UP)
+                    if (cannon.direction == Coordinates.DIRECTION_DOWN)
                     {
                         if (cannon.shotLength < -gameArea.CellStepY)
                         {
@@ -321,7 +321,7 @@ namespace DinkyMouse
                 }
                 #endregion
                 #region проверка препятствий по вертикали
-                int current_row = cannon.direction == Coordinates.DIRECTION_DOWN ? cannon.bulletRow + 1 : cannon.bulletRow - 1;
+                int current_row = cannon.direction == Coordinates.DIRECTION_UP ? cannon.bulletRow + 1 : cannon.bulletRow - 1;
 
                 stop = gameArea.Walls.Find(w => w.visible && w.row == current_row && w.col == cannon.bulletCol) != null;
                 if (!stop) stop = gameArea.Boxes.Find(w => w.visible && w.row == current_row && w.col == cannon.bulletCol) != null;
@@ -387,11 +387,11 @@ namespace DinkyMouse
         {
             if (!view.IsPaused && view.startGame && !view.hero.Destroyed && !view.hero.DestroyInProgress)
             {
-                if (cannon.direction == Coordinates.DIRECTION_DOWN)
+                if (cannon.direction == Coordinates.DIRECTION_UP)
                 {
                     cannon.shotLength += !cannon.reverseDirection ? Coordinates.cannon_shot_step : -Coordinates.cannon_shot_step;
                 }
-                else if (cannon.direction == Coordinates.DIRECTION_UP)
+                else if (cannon.direction == Coordinates.DIRECTION_DOWN)
                 {
                     cannon.shotLength += !cannon.reverseDirection ? -Coordinates.cannon_shot_step : Coordinates.cannon_shot_step;
                 }
