@@ -1167,18 +1167,18 @@ namespace DinkyMouse
             {
                 InProgress = false;
                 StopGame();
-                string result = "cancel";
+                string result = GC.cancel;
                 if (hero.Destroyed)
                 {
-                    result = "destroyed";
+                    result = GC.destroyed;
                 }
                 else if (timeOver)
                 {
-                    result = "time_over";
+                    result = GC.time_over;
                 }
                 else if (hero.FinishLevel)
                 {
-                    result = "success";
+                    result = GC.success;
                 }
 
                 ShowFinishLevelDialog(Clock.ConvertMillisecondsToSeconds(totalMillisecTime), result);
@@ -1309,7 +1309,7 @@ namespace DinkyMouse
                 GameLevelFinish.FillContent(_activity.dialog, _activity, app, time, result);
                 IsShowFinishLevel = true;
                 _activity.dialog.Show();
-                if (result == "success" && app.CurrentLevel.Number > 4)
+                if (result == GC.success && app.CurrentLevel.Number > 4)
                 {
                     _activity.AuditAppPrompt();
                 }
