@@ -323,16 +323,16 @@ namespace DinkyMouse
 			int moveToRow = row;
 			switch (action)
 			{
-			case 2://UP:
+			case GC.actionDown:
 				moveToRow--;
 				break;
-			case 3://DOWN:
+			case GC.actionUp:
 				moveToRow++;
 				break;
-			case 1://LEFT
+			case GC.actionLeft:
 				moveToCol--;
 				break;
-			case 4://RIGHT
+			case GC.actionRight:
 				moveToCol++;
 				break;
 			}
@@ -446,9 +446,9 @@ namespace DinkyMouse
 					
 					foreach (Enemy inner in es)
 					{
-						if (inner.Action == 4 || inner.Action == 1)
+						if (inner.Action == (int)EnemyAction.RunRight || inner.Action == (int)EnemyAction.RunLeft)
 						{
-							if (inner.Action == 4)
+							if (inner.Action == (int)EnemyAction.RunRight)
                                 //Right
 							{
 								doMove = (inner.PosRow != moveToRow || (moveToCol != inner.PosCol - 1 && col != inner.PosCol - 1));
@@ -460,15 +460,15 @@ namespace DinkyMouse
 							}
 							
 						}
-						else if (inner.Action == 2 || inner.Action == 3)
+						else if (inner.Action == (int)EnemyAction.RunDown || inner.Action == (int)EnemyAction.RunUp)
 						{
-							if (inner.Action == 3)
-                                //Bottom
+							if (inner.Action == (int)EnemyAction.RunUp)
+                                //Up
 							{
 								doMove = (inner.PosCol != moveToCol || (moveToRow != inner.PosRow - 1 && row != inner.PosRow - 1));
 							}
 							else
-                                //Top
+                                //Down
 							{
 								doMove = (inner.PosCol != moveToCol || (moveToRow != inner.PosRow + 1 && row != inner.PosRow + 1));
 							}

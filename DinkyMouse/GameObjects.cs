@@ -13,7 +13,7 @@ namespace DinkyMouse
 	/// </summary>
 	public class Bullet
 	{
-		public int ActionDirection { get; set; } //1 - Left, 2 - Top, 3 - Bottom, 4 - Right
+		public int ActionDirection { get; set; } //1 - Left, 2 - Down, 3 - Up, 4 - Right
 		public float Speed { get; set; }
 		public float ScaleX { get; set; }
 		public float ScaleY { get; set; }
@@ -72,7 +72,7 @@ namespace DinkyMouse
 			texture3 = Coordinates.GetFromArray(textRow, textCol + 2, pixel);
 			texture4 = Coordinates.GetFromArray(textRow, textCol + 3, pixel);
 			
-			ActionDirection = 2;
+			ActionDirection = GC.actionDown;
 			PosX = gameArea.HeroPosX + gameArea.DiffX;
 			PosY = gameArea.HeroPosY - gameArea.DiffY;
 			PosCol = gameArea.HeroCol;
@@ -103,12 +103,12 @@ namespace DinkyMouse
 			
 			float diffX = 0F;
 			DiffCol = 0;
-			if (ActionDirection == 1) 
+			if (ActionDirection == GC.actionLeft) 
 			{
 				diffX = -CellSize / 2;
 				DiffCol = -1;
 			}
-			else if (ActionDirection == 4)
+			else if (ActionDirection == GC.actionRight)
 			{
 				diffX = CellSize / 2;
 				DiffCol = 1;
@@ -116,12 +116,12 @@ namespace DinkyMouse
 
 			float diffY = 0F;
 			DiffRow = 0;
-			if (ActionDirection == 3)
+			if (ActionDirection == GC.actionUp)
 			{
 				diffY = CellSize / 2;
 				DiffRow = 1;
 			}
-			else if (ActionDirection == 2)
+			else if (ActionDirection == GC.actionDown)
 			{
 				diffY = -CellSize / 2;
 				DiffRow = -1;
@@ -154,22 +154,22 @@ namespace DinkyMouse
 			
 			DiffCol = 0;
 			float diffX = 0F;
-			if (ActionDirection == 1)
+			if (ActionDirection == GC.actionLeft)
 			{
 				diffX = -CellSize / 2;
 			}
-			else if (ActionDirection == 4)
+			else if (ActionDirection == GC.actionRight)
 			{
 				diffX = CellSize / 2;
 			}
 			DiffRow = 0;
 			float diffY = 0F;
-			if (ActionDirection == 3)
+			if (ActionDirection == GC.actionUp)
 			{
 				diffY = -CellSize / 2;
 				DiffRow = 1;
 			}
-			else if (ActionDirection == 2)
+			else if (ActionDirection == GC.actionDown)
 			{
 				diffY = CellSize / 2;
 				DiffRow = -1;
@@ -200,7 +200,7 @@ namespace DinkyMouse
 			DestroyAtHeroPos = bullet.DestroyAtHeroPos;
 
 			CellSize = bullet.CellSize;
-			ActionDirection = 2;
+			ActionDirection = GC.actionDown;
 						
 			DiffCol = 0;
 			
@@ -277,8 +277,8 @@ namespace DinkyMouse
 
 		public void SetPosition(Bullet b, GameArea gameArea)
 		{
-			PosX = (b.ActionDirection == 1 || b.ActionDirection == 4) ? b.PosX : (b.PosCol * gameArea.CellStepX + gameArea.DiffX);
-			PosY = (b.ActionDirection == 3 || b.ActionDirection == 2) ? b.PosY : (b.PosRow * gameArea.CellStepY - gameArea.DiffY);
+			PosX = (b.ActionDirection == GC.actionLeft || b.ActionDirection == GC.actionRight) ? b.PosX : (b.PosCol * gameArea.CellStepX + gameArea.DiffX);
+			PosY = (b.ActionDirection == GC.actionUp || b.ActionDirection == GC.actionDown) ? b.PosY : (b.PosRow * gameArea.CellStepY - gameArea.DiffY);
 			PosCol = (int)Math.Round(((Math.Abs(gameArea.DiffX) + b.PosX) / gameArea.CellStepX), 0); //установить нынешнюю колонку
 			PosRow = (int)Math.Round(((gameArea.DiffY + b.PosY) / gameArea.CellStepY), 0); //установить нынешний ряд
 			ActionDirection = b.ActionDirection;
@@ -287,13 +287,13 @@ namespace DinkyMouse
 		public bool DetectCollision(GameArea gameArea, GameView view, List<Bullet> cannonShots, Hero hero, bool nextArea, bool checkOnlyHeroEnemies)
 		{
 			int DiffR = 0;
-			if (ActionDirection == 3 || ActionDirection == 2)
+			if (ActionDirection == GC.actionUp || ActionDirection == GC.actionDown)
 			{
 				DiffR = nextArea ? DiffRow : 0;	
 			}
 			
 			int DiffC = 0;
-			if (ActionDirection == 1 || ActionDirection == 4)
+			if (ActionDirection == GC.actionLeft || ActionDirection == GC.actionRight)
 			{
 				DiffC = nextArea ? DiffCol : 0;
 			}
@@ -450,13 +450,13 @@ namespace DinkyMouse
 					{
 						int diffC = 0;
 						int diffR = 0;
-						if (ActionDirection == 1 || ActionDirection == 4)
+						if (ActionDirection == GC.actionLeft || ActionDirection == GC.actionRight)
 						{
-							diffC = ActionDirection == 1 ? 1 : -1;
+							diffC = ActionDirection == GC.actionLeft ? 1 : -1;
 						}
-						if (ActionDirection == 3 || ActionDirection == 2)
+						if (ActionDirection == GC.actionUp || ActionDirection == GC.actionDown)
 						{
-							diffR = ActionDirection == 2 ? 1 : -1;
+							diffR = ActionDirection == GC.actionDown ? 1 : -1;
 						}
 						//убиваем героя
 						if (gameArea.IsEmptyField(PosCol + diffC, PosRow + diffR) || (PosCol + diffC == StartPosCol && PosRow + diffR == StartPosRow))
