@@ -4,10 +4,10 @@ namespace DinkyMouse
 	{
 		public static float step = 0.1f;
 		public static float cannon_shot_step = 0.007f;
-		public const int DIRECTION_LEFT = 1;
-		public const int DIRECTION_DOWN = 2;
-		public const int DIRECTION_UP = 3;
-		public const int DIRECTION_RIGHT = 4;
+		public const int DIRECTION_LEFT = GC.actionLeft;
+		public const int DIRECTION_DOWN = GC.actionDown;
+		public const int DIRECTION_UP = GC.actionUp;
+		public const int DIRECTION_RIGHT = GC.actionRight;
 		public const int DIRECTION_SPIN = 7;
         
 		private Coordinates() { }
